@@ -124,7 +124,7 @@ namespace Telerik.News
 			{
 				// The root for the configured default provider is returned. This indexer throws
 				// KeyNotFoundException if SecurityRoots has no entry under that name.
-				return SecurityRoots[Telerik.News.Configuration.ConfigHelper.Handler.DefaultProvider];
+				return SecurityRoots[Telerik.News.Configuration.ConfigHelper.Handler.DefaultContentProvider];
 			}
 		}
 

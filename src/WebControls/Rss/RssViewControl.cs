@@ -11,7 +11,6 @@ using Telerik.Framework.Search;
 using Telerik.Framework.Web;
 using Telerik.News;
 using Telerik.News.Resources;
-using Telerik.News.Web;
 using Telerik.News.WebControls;
 using Telerik.Security.Permissions;
 using Telerik.Security;

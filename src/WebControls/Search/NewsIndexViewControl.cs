@@ -8,7 +8,6 @@ using Telerik.Framework.Search;
 using Telerik.Cms.Engine;
 using Telerik.Cms.Web.UI;
 using Telerik.News.Resources;
-using Telerik.News.Web;
 
 namespace Telerik.News.WebControls.Search
 {

@@ -1,0 +1,62 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+using System;
+using System.Web.UI;
+
+namespace Telerik.Cms.Engine.WebControls.Admin
+{
+    /// <summary>
+    /// The back-office list of the content items of a provider, drawn by its layout template.
+    /// </summary>
+    /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
+    public abstract class ContentItemsList<T> : ViewModeControl<T>
+        where T : Control
+    {
+        /// <summary>
+        /// Gets the content manager whose items are listed.
+        /// </summary>
+        public abstract ContentManager Manager { get; }
+
+        /// <summary>
+        /// Gets the name of the provider whose items are listed.
+        /// </summary>
+        public abstract string ProviderName { get; }
+
+        /// <summary>
+        /// Gets the URL that opens an item in the editor; "{#ID#}" (URL-encoded) stands for the item's id.
+        /// </summary>
+        public abstract string ItemEditUrl { get; }
+
+        /// <summary>
+        /// Gets the URL that shows the preview of an item; "{#ID#}" (URL-encoded) stands for the item's id.
+        /// </summary>
+        public abstract string ItemViewUrl { get; }
+
+        /// <summary>
+        /// Gets the command that opens the form for a new item.
+        /// </summary>
+        /// <returns>The view command.</returns>
+        protected abstract string GetNewItemCommand();
+
+        /// <summary>
+        /// Gets the command that shows the preview of an item.
+        /// </summary>
+        /// <param name="itemId">The id of the item.</param>
+        /// <returns>The view command.</returns>
+        protected abstract string GetPreviewItemCommand(Guid itemId);
+
+        /// <summary>
+        /// Gets the command that shows the list filtered by an expression.
+        /// </summary>
+        /// <param name="filter">The filter expression.</param>
+        /// <returns>The view command.</returns>
+        protected abstract string GetFilterListCommand(string filter);
+
+        /// <summary>
+        /// Checks whether the current user has a right on the provider.
+        /// </summary>
+        /// <param name="right">The requested right.</param>
+        /// <returns>True when the right is granted.</returns>
+        protected abstract bool CheckPermission(int right);
+    }
+}

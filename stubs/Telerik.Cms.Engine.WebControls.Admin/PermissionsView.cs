@@ -1,0 +1,15 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+using System.Web.UI;
+
+namespace Telerik.Cms.Engine.WebControls.Admin
+{
+    /// <summary>
+    /// The back-office view of the provider's permissions, drawn by its layout template.
+    /// </summary>
+    /// <typeparam name="T">The type of the control that shows this view.</typeparam>
+    public abstract class PermissionsView<T> : ViewModeControl<T>
+        where T : Control
+    {
+    }
+}

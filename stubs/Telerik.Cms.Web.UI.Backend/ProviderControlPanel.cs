@@ -1,0 +1,94 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+using System.Web.UI;
+using Telerik.Cms.Engine.WebControls.Admin;
+
+namespace Telerik.Cms.Web.UI.Backend
+{
+    /// <summary>
+    /// The back-office root panel of a module with content providers: shows its views for one provider.
+    /// </summary>
+    /// <typeparam name="T">The type of the panel itself; the panel is the host of its own views.</typeparam>
+    public abstract class ProviderControlPanel<T> : ViewModeControl<T>
+        where T : Control
+    {
+        private string providerName;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ProviderControlPanel{T}"/> class that generates the navigation commands of its views.
+        /// </summary>
+        protected ProviderControlPanel()
+            : this(true)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ProviderControlPanel{T}"/> class.
+        /// </summary>
+        /// <param name="autoGenerateViewCommands">True to generate a navigation command for each view.</param>
+        protected ProviderControlPanel(bool autoGenerateViewCommands)
+        {
+            this.AutoGenerateViewCommands = autoGenerateViewCommands;
+        }
+
+        /// <summary>
+        /// Gets the name of the provider the panel shows: the default provider name (<see cref="GetDefaultProviderName"/>).
+        /// </summary>
+        public string ProviderName
+        {
+            get
+            {
+                if (this.providerName == null)
+                {
+                    this.providerName = this.GetDefaultProviderName();
+                }
+
+                return this.providerName;
+            }
+        }
+
+        /// <summary>
+        /// Gets or sets the title of the panel that selects the provider.
+        /// </summary>
+        public virtual string ProviderSelectorPanelTitle
+        {
+            get { return (string)this.ViewState["ProviderSelectorPanelTitle"]; }
+            set { this.ViewState["ProviderSelectorPanelTitle"] = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the title of the panel.
+        /// </summary>
+        public virtual string Title
+        {
+            get { return (string)this.ViewState["Title"]; }
+            set { this.ViewState["Title"] = value; }
+        }
+
+        /// <summary>
+        /// Gets a value indicating whether the panel generates a navigation command for each view.
+        /// </summary>
+        protected bool AutoGenerateViewCommands { get; private set; }
+
+        /// <summary>
+        /// Forgets the provider and the views, so that both are worked out again when the children are next created.
+        /// </summary>
+        public virtual void Refresh()
+        {
+            this.providerName = null;
+            this.ResetViews();
+        }
+
+        /// <summary>
+        /// Gets the name of the provider shown when none was chosen.
+        /// </summary>
+        /// <returns>The provider name, or an empty string when there is none.</returns>
+        protected abstract string GetDefaultProviderName();
+
+        /// <summary>
+        /// Gets the names of the providers that can be chosen.
+        /// </summary>
+        /// <returns>The provider names.</returns>
+        protected abstract string[] GetProviderNames();
+    }
+}

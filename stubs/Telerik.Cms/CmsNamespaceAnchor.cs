@@ -1,0 +1,11 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+namespace Telerik.Cms
+{
+    /// <summary>
+    /// Keeps the namespace Telerik.Cms present so that the module's using directive resolves; the module uses no type from it.
+    /// </summary>
+    internal static class CmsNamespaceAnchor
+    {
+    }
+}

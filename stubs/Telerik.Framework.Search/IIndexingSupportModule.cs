@@ -1,0 +1,16 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+namespace Telerik.Framework.Search
+{
+    /// <summary>
+    /// A module that offers clients of the search indexing service.
+    /// </summary>
+    public interface IIndexingSupportModule
+    {
+        /// <summary>
+        /// Gets the indexing service clients the module offers (the name is spelled as the host spells it).
+        /// </summary>
+        /// <returns>The client descriptions.</returns>
+        IServiceClientInfo[] GetSeviceClients();
+    }
+}

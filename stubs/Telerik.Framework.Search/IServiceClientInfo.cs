@@ -1,0 +1,37 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+using System;
+
+namespace Telerik.Framework.Search
+{
+    /// <summary>
+    /// Describes a client of the search indexing service: the index provider type and its settings and view controls.
+    /// </summary>
+    public interface IServiceClientInfo
+    {
+        /// <summary>
+        /// Gets the name of the client.
+        /// </summary>
+        string Name { get; }
+
+        /// <summary>
+        /// Gets the type of the index provider.
+        /// </summary>
+        Type ProviderType { get; }
+
+        /// <summary>
+        /// Gets the type name of the settings control (<see cref="ISettingsControl"/>).
+        /// </summary>
+        string SettingsControlTypeName { get; }
+
+        /// <summary>
+        /// Gets the type name of the view control (<see cref="ISearchViewControl"/>).
+        /// </summary>
+        string ViewControlTypeName { get; }
+
+        /// <summary>
+        /// Gets the key the client's settings are stored under.
+        /// </summary>
+        string SettingKey { get; }
+    }
+}

@@ -1,0 +1,11 @@
+// Plain stand-in for the content management host that loads the news module; not the host itself.
+
+namespace Telerik.Rss.Configuration
+{
+    /// <summary>
+    /// Keeps the namespace Telerik.Rss.Configuration present so that the module's using directive resolves; the module uses no type from it.
+    /// </summary>
+    internal static class RssConfigurationNamespaceAnchor
+    {
+    }
+}
