@@ -2,11 +2,15 @@
 
 using System;
 using System.Web.UI;
+using System.Web.UI.WebControls;
+using Telerik.Security.Permissions;
 
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
-    /// The back-office editor of an existing content item, drawn by its layout template.
+    /// The back-office editor of the item the view's argument names: the template's field controls (see
+    /// <see cref="ContentForm"/>), its "Save" button, which demands Modify, saves and shows the preview, and its
+    /// "PreviewLink", "HistoryLink" and "ListLink".
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemEdit<T> : ViewModeControl<T>
@@ -72,5 +76,29 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <param name="requestRights">The requested rights.</param>
         /// <returns>True when the rights are granted.</returns>
         public abstract bool CheckPermission(Guid contentOwnerId, int requestRights);
+
+        /// <summary>
+        /// Fills the layout template with the item, on first load, and handles saving.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            ContentItem item = ContentForm.Requested(this, this.ViewParameter);
+            if (!this.Page.IsPostBack)
+            {
+                ContentForm.Show(this.Container, item);
+            }
+
+            this.SetLink("PreviewLink", this.GetPreviewCommand(item.ID));
+            this.SetLink("HistoryLink", this.GetHistoryCommand(item.ID));
+            this.SetLink("ListLink", this.GetListCommand());
+            this.Container.GetControl<IButtonControl>("Save", true).Click += delegate
+            {
+                this.DemandPermission(CrudRights.Modify, item);
+                ContentForm.Read(this.Container, item);
+                ContentForm.ManagerOf(this).Provider.SaveContent(item);
+                this.Context.Response.Redirect(this.GetPreviewCommand(item.ID));
+            };
+        }
     }
 }

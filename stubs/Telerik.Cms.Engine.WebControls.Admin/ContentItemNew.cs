@@ -2,11 +2,13 @@
 
 using System;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
-    /// The back-office form for a new content item, drawn by its layout template.
+    /// The back-office form for a new content item: the template's field controls (see <see cref="ContentForm"/>),
+    /// its "Save" button, which saves the item and shows its preview, and its "ListLink".
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemNew<T> : ViewModeControl<T>
@@ -34,15 +36,25 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Loads the layout template and, when the form is first shown, gives its controls their starting values.
+        /// Loads the layout template, gives its controls their starting values on first load, and handles saving.
         /// </summary>
         protected override void CreateChildControls()
         {
             base.CreateChildControls();
-            if (this.Page == null || !this.Page.IsPostBack)
+            if (!this.Page.IsPostBack)
             {
                 this.InitializeControls(this.Container);
             }
+
+            this.SetLink("ListLink", this.GetListCommand());
+            this.Container.GetControl<IButtonControl>("Save", true).Click += delegate
+            {
+                ContentProviderBase provider = ContentForm.ManagerOf(this).Provider;
+                ContentItem item = provider.CreateContent();
+                ContentForm.Read(this.Container, item);
+                provider.SaveContent(item);
+                this.Context.Response.Redirect(this.GetPreviewCommand(item.ID));
+            };
         }
     }
 }

@@ -6,7 +6,8 @@ using System.Web.UI;
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
-    /// The back-office preview of a content item, drawn by its layout template.
+    /// The back-office preview of the item the view's argument names: the template's field controls (see
+    /// <see cref="ContentForm"/>) and its "EditLink", "HistoryLink" and "ListLink".
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemPreview<T> : ViewModeControl<T>
@@ -38,5 +39,18 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// </summary>
         /// <returns>The view command.</returns>
         protected abstract string GetListCommand();
+
+        /// <summary>
+        /// Fills the layout template with the item.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            ContentItem item = ContentForm.Requested(this, this.ViewParameter);
+            ContentForm.Show(this.Container, item);
+            this.SetLink("EditLink", this.GetEditCommand(item.ID));
+            this.SetLink("HistoryLink", this.GetHistoryCommand(item.ID));
+            this.SetLink("ListLink", this.GetListCommand());
+        }
     }
 }

@@ -1,12 +1,16 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
 using System;
+using System.Web;
 using System.Web.UI;
+using System.Web.UI.WebControls;
+using Telerik.Security.Permissions;
 
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
-    /// The back-office list of the content items of a provider, drawn by its layout template.
+    /// The back-office list of the content items of a provider: the template's "Items" gets the table of the
+    /// items with their edit and preview links, its "NewItem" link shows only with the Create right.
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemsList<T> : ViewModeControl<T>
@@ -58,5 +62,22 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <param name="right">The requested right.</param>
         /// <returns>True when the right is granted.</returns>
         protected abstract bool CheckPermission(int right);
+
+        /// <summary>
+        /// Fills the layout template.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            HyperLink newItem = this.Container.GetControl<HyperLink>("NewItem", true);
+            newItem.NavigateUrl = this.GetNewItemCommand();
+            newItem.Visible = this.CheckPermission(CrudRights.Create);
+            string Url(string pattern, Guid id) => pattern.Replace("{#ID#}", id.ToString()).Replace(HttpUtility.UrlEncode("{#ID#}"), id.ToString());
+            Table table = ContentForm.Table(this.Manager.Provider, this.Manager.GetContent(), new string[] { "Owner", "Modified", string.Empty, string.Empty }, item => new object[]
+            {
+                item.Owner, item.DateModified, ContentForm.Link("Edit", Url(this.ItemEditUrl, item.ID)), ContentForm.Link("Preview", Url(this.ItemViewUrl, item.ID))
+            });
+            this.Container.GetControl<Control>("Items", true).Controls.Add(table);
+        }
     }
 }

@@ -17,99 +17,84 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// Gets the type names from the root panel down to this control, the root panel first.
         /// </summary>
         string[] ViewPath { get; }
-
-        /// <summary>
-        /// Gets the key that templates of this control are looked up with, inherited from the enclosing view controls when this one has none.
-        /// </summary>
-        string TemplateKey { get; }
     }
 
     /// <summary>
-    /// Builds view commands, the query strings that select a back-office view:
-    /// "?view=Root/View/SubView&amp;param=value&amp;message=text".
+    /// A view registered by a view control.
+    /// </summary>
+    internal sealed class ViewInfo
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ViewInfo"/> class.
+        /// </summary>
+        public ViewInfo(Type viewType, string id, string title)
+        {
+            this.ViewType = viewType;
+            this.Id = id;
+            this.Title = title;
+        }
+
+        /// <summary>Gets the type of the view.</summary>
+        public Type ViewType { get; }
+
+        /// <summary>Gets the ID the view control gets.</summary>
+        public string Id { get; }
+
+        /// <summary>Gets the title of the view.</summary>
+        public string Title { get; }
+    }
+
+    /// <summary>
+    /// Builds view commands: URLs of the current page that select a back-office view,
+    /// "page?view=Root/View/SubView&amp;param=value&amp;message=text" plus the page's other query values
+    /// (such as "module").
     /// </summary>
     /// <remarks>
-    /// "view" is the path of type names from the root panel down to the view to show. Every view control on that
-    /// path shows the view named after its own position; a control whose next name is missing or unknown shows its
-    /// first view. "param" is an optional argument for the view named last (an item id or a filter), and "message"
-    /// an optional text for it to show. All values are URL-encoded.
+    /// "view" is the path of type names from the root panel down to the view to show; each view control on it shows
+    /// the view named at its own position, or its first view. "param" is the argument of the view named last (an
+    /// item id or a filter), "message" a text for it to show.
     /// </remarks>
     internal static class ViewCommand
     {
-        /// <summary>
-        /// The query key that holds the view path.
-        /// </summary>
+        /// <summary>The query key of the view path.</summary>
         internal const string ViewKey = "view";
 
-        /// <summary>
-        /// The query key that holds the argument of the view named last.
-        /// </summary>
+        /// <summary>The query key of the view's argument.</summary>
         internal const string ParamKey = "param";
 
-        /// <summary>
-        /// The query key that holds a message for the view named last.
-        /// </summary>
+        /// <summary>The query key of the view's message.</summary>
         internal const string MessageKey = "message";
 
         /// <summary>
-        /// The character that separates the type names of the view path.
+        /// Builds the view command of a path of type names and an optional argument.
         /// </summary>
-        internal const char PathSeparator = '/';
-
-        /// <summary>
-        /// Builds a view command from a path of type names and an optional argument.
-        /// </summary>
-        /// <param name="path">The type names from the root panel down to the view to show.</param>
-        /// <param name="param">The argument of the view, or null for none.</param>
-        /// <returns>The query string, starting with "?".</returns>
-        internal static string Build(IList<string> path, string param)
+        internal static string Build(IEnumerable<string> path, string param)
         {
-            StringBuilder command = new StringBuilder("?");
-            command.Append(ViewKey).Append('=');
-            for (int i = 0; i < path.Count; i++)
-            {
-                if (i > 0)
-                {
-                    command.Append(PathSeparator);
-                }
-
-                command.Append(HttpUtility.UrlEncode(path[i]));
-            }
-
+            HttpContext context = HttpContext.Current;
+            StringBuilder url = new StringBuilder(context != null ? context.Request.FilePath : string.Empty);
+            url.Append('?').Append(ViewKey).Append('=').Append(string.Join("/", path));
             if (param != null)
             {
-                command.Append('&').Append(ParamKey).Append('=').Append(HttpUtility.UrlEncode(param));
+                url.Append('&').Append(ParamKey).Append('=').Append(HttpUtility.UrlEncode(param));
             }
 
-            return command.ToString();
+            if (context != null)
+            {
+                foreach (string key in context.Request.QueryString.AllKeys)
+                {
+                    if (key != null && key != ViewKey && key != ParamKey && key != MessageKey)
+                    {
+                        url.Append('&').Append(HttpUtility.UrlEncode(key)).Append('=').Append(HttpUtility.UrlEncode(context.Request.QueryString[key]));
+                    }
+                }
+            }
+
+            return url.ToString();
         }
 
         /// <summary>
-        /// Gets the type names of a path of types.
+        /// Gets the view path of a control that shows views, or an empty one.
         /// </summary>
-        /// <param name="types">The types from the root panel down to a view.</param>
-        /// <returns>The type names, in the same order.</returns>
-        internal static string[] NamesOf(Type[] types)
-        {
-            if (types == null)
-            {
-                throw new ArgumentNullException("types");
-            }
-
-            string[] names = new string[types.Length];
-            for (int i = 0; i < types.Length; i++)
-            {
-                names[i] = types[i].Name;
-            }
-
-            return names;
-        }
-
-        /// <summary>
-        /// Gets the view path of a control: its own path when it shows views, otherwise none.
-        /// </summary>
-        /// <param name="control">The control, or null.</param>
-        /// <returns>The type names from the root panel down to the control, or an empty array.</returns>
         internal static string[] PathOf(Control control)
         {
             IViewModeControl viewControl = control as IViewModeControl;
@@ -117,10 +102,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Finds the nearest enclosing view control of a control.
+        /// Finds the nearest ancestor of a control that shows views, or null.
         /// </summary>
-        /// <param name="control">The control to start from; it is not itself considered.</param>
-        /// <returns>The nearest ancestor that shows views, or null when there is none.</returns>
         internal static IViewModeControl FindEnclosing(Control control)
         {
             Control parent = control.Parent;
@@ -133,19 +116,11 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Gets the view path requested by the current request.
+        /// Gets a query value of the current request, or null.
         /// </summary>
-        /// <param name="context">The current request, or null.</param>
-        /// <returns>The requested type names, or an empty array when none is requested.</returns>
-        internal static string[] Requested(HttpContext context)
+        internal static string Query(HttpContext context, string key)
         {
-            string value = context != null ? context.Request.QueryString[ViewKey] : null;
-            if (string.IsNullOrEmpty(value))
-            {
-                return new string[0];
-            }
-
-            return value.Split(PathSeparator);
+            return context != null ? context.Request.QueryString[key] : null;
         }
     }
 }

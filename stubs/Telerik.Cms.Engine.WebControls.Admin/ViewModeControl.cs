@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Resources;
 using System.Web;
 using System.Web.UI;
@@ -11,20 +12,15 @@ using Telerik.Cms.Web.UI;
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
-    /// A back-office control that shows one of its views, or its layout template when it has no views.
+    /// A back-office control that shows one of the views it registers in <see cref="CreateViews"/>: the one the
+    /// request's view command names at its place (see <see cref="ViewCommand"/>), else the first. A control without
+    /// views shows its layout template in <see cref="Container"/>.
     /// </summary>
-    /// <remarks>
-    /// Views are registered in <see cref="CreateViews"/>. The view shown is the one the "view" query value names at
-    /// this control's place in the view path ("?view=Root/View/SubView&amp;param=value"); otherwise the first view
-    /// registered. A control without views loads its layout template (<see cref="LayoutTemplatePath"/>, otherwise
-    /// the embedded <see cref="LayoutTemplateName"/>) into <see cref="Container"/>.
-    /// </remarks>
     /// <typeparam name="THost">The type of the control that shows this one as a view.</typeparam>
     public class ViewModeControl<THost> : CompositeControl, IViewModeControl
         where THost : Control
     {
         private readonly List<ViewInfo> views = new List<ViewInfo>();
-        private bool viewsCreated;
         private GenericContainer container;
         private THost host;
 
@@ -38,7 +34,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Gets the name of the embedded layout template used when <see cref="LayoutTemplatePath"/> is empty.
+        /// Gets the manifest resource name of the embedded layout template.
         /// </summary>
         protected virtual string LayoutTemplateName
         {
@@ -46,7 +42,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Gets an extra key that the templates of this control and of its views are looked up with; null means the key of the enclosing view control.
+        /// Gets an extra key the layout template is looked up with, such as a provider name.
         /// </summary>
         protected virtual string AdditionalTemplateKey
         {
@@ -54,7 +50,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Gets the nearest enclosing control of type <typeparamref name="THost"/>; a root control that is itself of that type is its own host.
+        /// Gets the nearest ancestor of type <typeparamref name="THost"/>; a root control of that type is its own host.
         /// </summary>
         protected THost Host
         {
@@ -68,7 +64,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
                         parent = parent.Parent;
                     }
 
-                    this.host = parent != null ? (THost)parent : this as THost;
+                    this.host = (parent as THost) ?? (this as THost);
                 }
 
                 return this.host;
@@ -88,78 +84,69 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Gets the type names from the root panel down to this control, the root panel first.
+        /// Gets the views registered by <see cref="CreateViews"/>.
+        /// </summary>
+        internal IList<ViewInfo> Views
+        {
+            get { return this.views; }
+        }
+
+        /// <summary>
+        /// Gets the view the request names at this control's place in the view path, else the first view.
+        /// </summary>
+        internal ViewInfo SelectedView
+        {
+            get
+            {
+                string[] own = ((IViewModeControl)this).ViewPath;
+                string[] requested = (ViewCommand.Query(this.Context, ViewCommand.ViewKey) ?? string.Empty).Split('/');
+                ViewInfo named = requested.Length > own.Length && requested.Take(own.Length).SequenceEqual(own)
+                    ? this.views.FirstOrDefault(v => v.ViewType.Name == requested[own.Length])
+                    : null;
+                return named ?? this.views[0];
+            }
+        }
+
+        /// <summary>
+        /// Gets the argument of the view command ("param"), or null.
+        /// </summary>
+        internal string ViewParameter
+        {
+            get { return ViewCommand.Query(this.Context, ViewCommand.ParamKey); }
+        }
+
+        /// <summary>
+        /// Gets the type names from the root panel down to this control.
         /// </summary>
         string[] IViewModeControl.ViewPath
         {
             get
             {
                 IViewModeControl enclosing = ViewCommand.FindEnclosing(this);
-                List<string> path = enclosing != null ? new List<string>(enclosing.ViewPath) : new List<string>();
-                path.Add(this.GetType().Name);
-                return path.ToArray();
+                return (enclosing != null ? enclosing.ViewPath : new string[0]).Concat(new string[] { this.GetType().Name }).ToArray();
             }
         }
 
         /// <summary>
-        /// Gets the key that templates of this control are looked up with.
+        /// Redirects the browser to a view of the host.
         /// </summary>
-        string IViewModeControl.TemplateKey
-        {
-            get
-            {
-                string key = this.AdditionalTemplateKey;
-                if (key != null)
-                {
-                    return key;
-                }
-
-                IViewModeControl enclosing = ViewCommand.FindEnclosing(this);
-                return enclosing != null ? enclosing.TemplateKey : null;
-            }
-        }
-
-        /// <summary>
-        /// Navigates the browser to a view of the host: redirects to the view command of <typeparamref name="TView"/>.
-        /// </summary>
-        /// <typeparam name="TView">The type of the host's view to show.</typeparam>
-        /// <param name="param">The argument of the view, or null for none.</param>
+        /// <typeparam name="TView">The type of the host's view.</typeparam>
+        /// <param name="param">The argument of the view, or null.</param>
         public void NavigateHostCommand<TView>(string param)
         {
             this.NavigateHostCommand<TView>(param, null);
         }
 
         /// <summary>
-        /// Navigates the browser to a view of the host with a message for it to show.
+        /// Redirects the browser to a view of the host with a message for it.
         /// </summary>
-        /// <typeparam name="TView">The type of the host's view to show.</typeparam>
-        /// <param name="param">The argument of the view, or null for none.</param>
-        /// <param name="message">The message, or null for none.</param>
+        /// <typeparam name="TView">The type of the host's view.</typeparam>
+        /// <param name="param">The argument of the view, or null.</param>
+        /// <param name="message">The message, or null.</param>
         public void NavigateHostCommand<TView>(string param, string message)
         {
-            HttpContext context = this.Context;
-            if (context == null)
-            {
-                throw new InvalidOperationException("Navigating to a view needs a request to redirect.");
-            }
-
             string command = this.CreateHostViewCommand<TView>(param);
-            if (!string.IsNullOrEmpty(message))
-            {
-                command += "&" + ViewCommand.MessageKey + "=" + HttpUtility.UrlEncode(message);
-            }
-
-            context.Response.Redirect(context.Request.FilePath + command);
-        }
-
-        /// <summary>
-        /// Forgets the registered views so that <see cref="CreateViews"/> runs again when the children are next created.
-        /// </summary>
-        internal void ResetViews()
-        {
-            this.views.Clear();
-            this.viewsCreated = false;
-            this.ChildControlsCreated = false;
+            this.Context.Response.Redirect(string.IsNullOrEmpty(message) ? command : command + "&" + ViewCommand.MessageKey + "=" + HttpUtility.UrlEncode(message));
         }
 
         /// <summary>
@@ -180,25 +167,26 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
-        /// Registers a view with the texts and the key of its navigation command.
+        /// Registers a view with its title.
         /// </summary>
         /// <typeparam name="TView">The type of the view.</typeparam>
-        /// <param name="viewName">The ID the view control gets; null means the type name.</param>
-        /// <param name="titleKey">The resource key of the view's title.</param>
-        /// <param name="descriptionKey">The resource key of the view's description.</param>
-        /// <param name="commandKey">The key of the view's navigation command.</param>
+        /// <param name="viewName">The ID of the view control; null means the type name.</param>
+        /// <param name="titleKey">The resource key of the view's title; without one the title is the type name.</param>
+        /// <param name="descriptionKey">The resource key of the view's description (not shown).</param>
+        /// <param name="commandKey">The key of the view's command (not used: commands name the view's type).</param>
         /// <param name="resources">The resources the keys are looked up in.</param>
         protected void AddView<TView>(string viewName, string titleKey, string descriptionKey, string commandKey, ResourceManager resources)
             where TView : Control, new()
         {
-            this.views.Add(new ViewInfo(typeof(TView), viewName, titleKey, descriptionKey, commandKey, resources));
+            string title = resources != null && !string.IsNullOrEmpty(titleKey) ? resources.GetString(titleKey) : null;
+            this.views.Add(new ViewInfo(typeof(TView), viewName ?? typeof(TView).Name, title ?? typeof(TView).Name));
         }
 
         /// <summary>
         /// Creates the command that shows a view of the host.
         /// </summary>
         /// <typeparam name="TView">The type of the host's view.</typeparam>
-        /// <returns>The view command, "?view=...".</returns>
+        /// <returns>The URL of the view.</returns>
         protected string CreateHostViewCommand<TView>()
         {
             return this.CreateHostViewCommand<TView>(null);
@@ -208,20 +196,18 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// Creates the command that shows a view of the host with an argument.
         /// </summary>
         /// <typeparam name="TView">The type of the host's view.</typeparam>
-        /// <param name="param">The argument of the view, or null for none.</param>
-        /// <returns>The view command, "?view=...&amp;param=...".</returns>
+        /// <param name="param">The argument of the view, or null.</param>
+        /// <returns>The URL of the view.</returns>
         protected string CreateHostViewCommand<TView>(string param)
         {
-            List<string> path = new List<string>(ViewCommand.PathOf(this.Host));
-            path.Add(typeof(TView).Name);
-            return ViewCommand.Build(path, param);
+            return ViewCommand.Build(ViewCommand.PathOf(this.Host).Concat(new string[] { typeof(TView).Name }), param);
         }
 
         /// <summary>
         /// Creates the command that shows the view at the end of a path from the root panel.
         /// </summary>
         /// <param name="viewPath">The types from the root panel down to the view.</param>
-        /// <returns>The view command, "?view=...".</returns>
+        /// <returns>The URL of the view.</returns>
         protected string CreateRootViewCommand(Type[] viewPath)
         {
             return this.CreateRootViewCommand(null, viewPath);
@@ -230,128 +216,48 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <summary>
         /// Creates the command that shows the view at the end of a path from the root panel, with an argument.
         /// </summary>
-        /// <param name="param">The argument of the view, or null for none.</param>
+        /// <param name="param">The argument of the view, or null.</param>
         /// <param name="viewPath">The types from the root panel down to the view.</param>
-        /// <returns>The view command, "?view=...&amp;param=...".</returns>
+        /// <returns>The URL of the view.</returns>
         protected string CreateRootViewCommand(string param, Type[] viewPath)
         {
-            return ViewCommand.Build(ViewCommand.NamesOf(viewPath), param);
+            return ViewCommand.Build(viewPath.Select(t => t.Name), param);
         }
 
         /// <summary>
-        /// Shows the selected view, or the layout template when this control has no views.
+        /// Sets the URL of a required link of the layout template.
+        /// </summary>
+        internal void SetLink(string id, string url)
+        {
+            this.Container.GetControl<HyperLink>(id, true).NavigateUrl = url;
+        }
+
+        /// <summary>
+        /// Adds the selected view, or the layout template when this control has no views.
         /// </summary>
         protected override void CreateChildControls()
         {
             this.Controls.Clear();
+            this.views.Clear();
             this.container = null;
-            if (!this.viewsCreated)
+            this.CreateViews();
+            if (this.views.Count > 0)
             {
-                this.viewsCreated = true;
-                this.CreateViews();
-            }
-
-            if (this.views.Count == 0)
-            {
-                this.container = new GenericContainer();
-                ITemplate template = ControlUtils.GetTemplate(this.LayoutTemplatePath, this.LayoutTemplateName, this.GetType(), this.GetType(), this.GetType(), ((IViewModeControl)this).TemplateKey);
-                if (template != null)
-                {
-                    template.InstantiateIn(this.container);
-                }
-
-                this.Controls.Add(this.container);
+                ViewInfo selected = this.SelectedView;
+                Control view = (Control)Activator.CreateInstance(selected.ViewType);
+                view.ID = selected.Id;
+                this.Controls.Add(view);
                 return;
             }
 
-            ViewInfo selected = this.SelectView();
-            Control view = (Control)Activator.CreateInstance(selected.ViewType);
-            view.ID = string.IsNullOrEmpty(selected.Name) ? selected.ViewType.Name : selected.Name;
-            this.Controls.Add(view);
-        }
-
-        /// <summary>
-        /// Picks the view the request names at this control's place in the view path, otherwise the first view.
-        /// </summary>
-        private ViewInfo SelectView()
-        {
-            string[] ownPath = ((IViewModeControl)this).ViewPath;
-            string[] requested = ViewCommand.Requested(this.Context);
-            if (requested.Length > ownPath.Length)
+            this.container = new GenericContainer();
+            ITemplate template = ControlUtils.GetTemplate(this.LayoutTemplatePath, this.LayoutTemplateName, this.GetType(), this.GetType(), this.GetType(), this.AdditionalTemplateKey);
+            if (template != null)
             {
-                bool samePath = true;
-                for (int i = 0; i < ownPath.Length; i++)
-                {
-                    if (requested[i] != ownPath[i])
-                    {
-                        samePath = false;
-                        break;
-                    }
-                }
-
-                if (samePath)
-                {
-                    string name = requested[ownPath.Length];
-                    foreach (ViewInfo info in this.views)
-                    {
-                        if (info.ViewType.Name == name)
-                        {
-                            return info;
-                        }
-                    }
-                }
+                template.InstantiateIn(this.container);
             }
 
-            return this.views[0];
-        }
-
-        /// <summary>
-        /// A registered view.
-        /// </summary>
-        private sealed class ViewInfo
-        {
-            /// <summary>
-            /// Initializes a new instance of the <see cref="ViewInfo"/> class.
-            /// </summary>
-            public ViewInfo(Type viewType, string name, string titleKey, string descriptionKey, string commandKey, ResourceManager resources)
-            {
-                this.ViewType = viewType;
-                this.Name = name;
-                this.TitleKey = titleKey;
-                this.DescriptionKey = descriptionKey;
-                this.CommandKey = commandKey;
-                this.Resources = resources;
-            }
-
-            /// <summary>
-            /// Gets the type of the view.
-            /// </summary>
-            public Type ViewType { get; private set; }
-
-            /// <summary>
-            /// Gets the ID the view control gets, or null for the type name.
-            /// </summary>
-            public string Name { get; private set; }
-
-            /// <summary>
-            /// Gets the resource key of the view's title.
-            /// </summary>
-            public string TitleKey { get; private set; }
-
-            /// <summary>
-            /// Gets the resource key of the view's description.
-            /// </summary>
-            public string DescriptionKey { get; private set; }
-
-            /// <summary>
-            /// Gets the key of the view's navigation command.
-            /// </summary>
-            public string CommandKey { get; private set; }
-
-            /// <summary>
-            /// Gets the resources the keys are looked up in.
-            /// </summary>
-            public ResourceManager Resources { get; private set; }
+            this.Controls.Add(this.container);
         }
     }
 }

@@ -3,6 +3,8 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Configuration;
+using Telerik.Cms.Configuration;
 using Telerik.Cms.Engine.Security;
 using Telerik.Security.Permissions;
 
@@ -13,7 +15,7 @@ namespace Telerik.Cms.Engine
     /// </summary>
     public class ContentManager
     {
-        private static readonly Dictionary<string, ContentProviderBase> providers = new Dictionary<string, ContentProviderBase>();
+        private static readonly Dictionary<string, ContentProviderBase> providers = ContentManager.LoadProviders();
 
         private readonly ContentProviderBase provider;
 
@@ -31,6 +33,25 @@ namespace Telerik.Cms.Engine
             }
 
             this.provider = found;
+        }
+
+        /// <summary>
+        /// Creates the providers of the host's "telerik/host" section, when it is declared.
+        /// </summary>
+        private static Dictionary<string, ContentProviderBase> LoadProviders()
+        {
+            Dictionary<string, ContentProviderBase> loaded = new Dictionary<string, ContentProviderBase>();
+            HostSection section = HostSection.Current;
+            if (section != null)
+            {
+                foreach (ProviderSettings settings in section.ContentProviders)
+                {
+                    ContentProviderBase provider = (ContentProviderBase)Activator.CreateInstance(Type.GetType(settings.Type, true));
+                    provider.Initialize(settings.Name, settings.Parameters);
+                    loaded.Add(settings.Name, provider);
+                }
+            }
+            return loaded;
         }
 
         /// <summary>

@@ -1,12 +1,15 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
+using System.Linq;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 using Telerik.Cms.Engine.WebControls.Admin;
 
 namespace Telerik.Cms.Web.UI.Backend
 {
     /// <summary>
-    /// The back-office root panel of a module with content providers: shows its views for one provider.
+    /// The back-office root panel of a module with content providers: a menu of its views, then the selected view,
+    /// for one provider.
     /// </summary>
     /// <typeparam name="T">The type of the panel itself; the panel is the host of its own views.</typeparam>
     public abstract class ProviderControlPanel<T> : ViewModeControl<T>
@@ -25,7 +28,7 @@ namespace Telerik.Cms.Web.UI.Backend
         /// <summary>
         /// Initializes a new instance of the <see cref="ProviderControlPanel{T}"/> class.
         /// </summary>
-        /// <param name="autoGenerateViewCommands">True to generate a navigation command for each view.</param>
+        /// <param name="autoGenerateViewCommands">True to show the menu of the views.</param>
         protected ProviderControlPanel(bool autoGenerateViewCommands)
         {
             this.AutoGenerateViewCommands = autoGenerateViewCommands;
@@ -66,7 +69,7 @@ namespace Telerik.Cms.Web.UI.Backend
         }
 
         /// <summary>
-        /// Gets a value indicating whether the panel generates a navigation command for each view.
+        /// Gets a value indicating whether the panel shows the menu of its views.
         /// </summary>
         protected bool AutoGenerateViewCommands { get; private set; }
 
@@ -76,7 +79,26 @@ namespace Telerik.Cms.Web.UI.Backend
         public virtual void Refresh()
         {
             this.providerName = null;
-            this.ResetViews();
+            this.ChildControlsCreated = false;
+        }
+
+        /// <summary>
+        /// Adds the menu of the views, each linking to its view command, before the selected view.
+        /// </summary>
+        protected override void CreateChildControls()
+        {
+            base.CreateChildControls();
+            if (this.AutoGenerateViewCommands)
+            {
+                BulletedList menu = new BulletedList();
+                menu.DisplayMode = BulletedListDisplayMode.HyperLink;
+                foreach (ViewInfo view in this.Views)
+                {
+                    menu.Items.Add(new ListItem(view.Title, ViewCommand.Build(ViewCommand.PathOf(this).Concat(new string[] { view.ViewType.Name }), null)));
+                }
+
+                this.Controls.AddAt(0, menu);
+            }
         }
 
         /// <summary>

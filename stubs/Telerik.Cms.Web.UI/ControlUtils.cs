@@ -12,23 +12,29 @@ namespace Telerik.Cms.Web.UI
     public static class ControlUtils
     {
         /// <summary>
-        /// Gets a control's template: the one at the path when a path is given.
+        /// Gets a control's template: the file at the path when one is given, otherwise the embedded template of that
+        /// name from whichever loaded assembly holds it, served by <see cref="EmbeddedTemplateProvider"/>.
         /// </summary>
         /// <param name="templatePath">The virtual path of the template, or empty.</param>
-        /// <param name="embeddedTemplateName">The name of the embedded template to use when no path is given.</param>
-        /// <param name="assemblyInfo">A type of the assembly the embedded template is in.</param>
-        /// <param name="controlType">The type of the control the template is for.</param>
-        /// <param name="templateOwnerType">The type the template is registered for.</param>
-        /// <param name="templateKey">An extra key the template is looked up with, such as a provider name.</param>
-        /// <returns>The template, or null when no path is given (embedded templates are not loaded yet).</returns>
+        /// <param name="embeddedTemplateName">The manifest resource name of the embedded template.</param>
+        /// <param name="assemblyInfo">Not used: every loaded assembly is searched.</param>
+        /// <param name="controlType">Not used.</param>
+        /// <param name="templateOwnerType">Not used.</param>
+        /// <param name="templateKey">Not used: templates are not kept per key.</param>
+        /// <returns>The template, or null when there is no path and no such embedded template.</returns>
         public static ITemplate GetTemplate(string templatePath, string embeddedTemplateName, Type assemblyInfo, Type controlType, Type templateOwnerType, string templateKey)
         {
-            if (string.IsNullOrEmpty(templatePath))
+            if (!string.IsNullOrEmpty(templatePath))
+            {
+                return ControlUtils.LoadTemplate(templatePath);
+            }
+
+            if (string.IsNullOrEmpty(embeddedTemplateName) || EmbeddedTemplateProvider.FindAssembly(embeddedTemplateName) == null)
             {
                 return null;
             }
 
-            return ControlUtils.LoadTemplate(templatePath);
+            return ControlUtils.LoadTemplate(EmbeddedTemplateProvider.Folder + embeddedTemplateName);
         }
 
         /// <summary>

@@ -1,0 +1,1 @@
+<%@ Application Language="C#" Inherits="Telerik.Cms.Web.HostApplication, HostStandIn" %>
