@@ -39,6 +39,13 @@ namespace Telerik.Cms.Configuration
             get { return (string)this["modules"]; }
         }
 
+        /// <summary>Gets the setting keys of the dashboard items hidden until a user shows them, separated by ','.</summary>
+        [ConfigurationProperty("hiddenDashboardItems", DefaultValue = "")]
+        public string HiddenDashboardItems
+        {
+            get { return (string)this["hiddenDashboardItems"]; }
+        }
+
         /// <summary>
         /// Creates one instance of each configured module.
         /// </summary>

@@ -23,6 +23,7 @@ namespace Telerik.Cms.Engine
         private readonly List<ContentItem> items = new List<ContentItem>();
         private readonly Dictionary<Guid, List<ContentItem>> versions = new Dictionary<Guid, List<ContentItem>>();
         private readonly List<ICategory> categories = new List<ICategory>();
+        private readonly List<Comment> comments = new List<Comment>();
 
         /// <summary>Gets or sets a value indicating whether items of this provider take comments.</summary>
         public bool AllowComments { get; set; }
@@ -180,6 +181,58 @@ namespace Telerik.Cms.Engine
             Category category = new Category(Guid.NewGuid(), name);
             this.categories.Add(category);
             return category;
+        }
+
+        /// <summary>
+        /// Adds a visitor's comment on an item, dated now.
+        /// </summary>
+        public Comment AddComment(Guid itemId, string author, string text)
+        {
+            Comment comment = new Comment(Guid.NewGuid(), itemId, DateTime.Now) { Author = author, Text = text };
+            lock (this.comments)
+            {
+                this.comments.Add(comment);
+            }
+            return comment.Copy();
+        }
+
+        /// <summary>
+        /// Gets copies of the comments on an item, oldest first; with <see cref="Guid.Empty"/>, of every comment.
+        /// </summary>
+        public IList<Comment> GetComments(Guid itemId)
+        {
+            lock (this.comments)
+            {
+                return this.comments.FindAll(c => itemId == Guid.Empty || c.ParentID == itemId).ConvertAll(c => c.Copy());
+            }
+        }
+
+        /// <summary>
+        /// Gets a copy of a comment, to read or to change and save; null when there is none with that identifier.
+        /// </summary>
+        public Comment GetComment(Guid id)
+        {
+            lock (this.comments)
+            {
+                Comment comment = this.comments.Find(c => c.ID == id);
+                return comment == null ? null : comment.Copy();
+            }
+        }
+
+        /// <summary>
+        /// Saves the author and text of a comment got through <see cref="GetComment"/>.
+        /// </summary>
+        public void SaveComment(Comment comment)
+        {
+            lock (this.comments)
+            {
+                int index = this.comments.FindIndex(c => c.ID == comment.ID);
+                if (index < 0)
+                {
+                    throw new ArgumentException("There is no comment \"" + comment.ID + "\".", "comment");
+                }
+                this.comments[index] = comment.Copy();
+            }
         }
 
         /// <summary>

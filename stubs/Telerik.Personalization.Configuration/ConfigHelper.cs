@@ -2,19 +2,13 @@
 
 namespace Telerik.Personalization.Configuration
 {
-    /// <summary>
-    /// Gives access to the host's personalization settings.
-    /// </summary>
+    /// <summary>Gives the host's personalization settings.</summary>
     public static class ConfigHelper
     {
-        private static readonly PersonalizationSettings handler = new PersonalizationSettings();
-
-        /// <summary>
-        /// Gets the personalization settings.
-        /// </summary>
+        /// <summary>Gets the personalization settings.</summary>
         public static PersonalizationSettings Handler
         {
-            get { return ConfigHelper.handler; }
+            get { return new PersonalizationSettings(); }
         }
     }
 }
