@@ -16,6 +16,8 @@ using Telerik.Web.UI;
 using Telerik.News.Resources;
 using Telerik.Security.Permissions;
 
+[assembly: WebResource("Telerik.News.Resources.Rss.js", "text/javascript")]
+
 namespace Telerik.News
 {
     /// <summary>

@@ -49,7 +49,7 @@ namespace Telerik.News
             channel.Title = settings.channelTitle;
             channel.Description = settings.channelDescription;
             // An empty link becomes "#".
-            channel.Link = new Uri(String.IsNullOrEmpty(settings.channelLink) ? "#" : settings.channelLink);
+            channel.Link = new Uri(String.IsNullOrEmpty(settings.channelLink) ? "#" : settings.channelLink, UriKind.RelativeOrAbsolute);
             channel.Items.Clear();
 
             // Strips the extension and makes sure there is a trailing slash, so "news/item.aspx"

@@ -124,7 +124,7 @@ namespace Telerik.News
                     return String.Empty;
                 };
 
-                url = regex.Replace(settings.UrlRewriteFormat, evaluator).ToLower();
+                url = regex.Replace(settings.UrlRewriteFormat, evaluator).ToLower().TrimStart(new char[] { '/' });
                 // On a clash the unsigned ID hash is added before the extension, so "a.aspx"
                 // becomes "a-123.aspx". A second clash on the result makes Add throw.
                 if (cache.ContainsKey(url))
@@ -141,8 +141,8 @@ namespace Telerik.News
 
                 cache.Add(url, item.ID);
                 reverse.Add(item.ID, url);
-                // The cached key keeps leading slashes; only the returned value is trimmed.
-                return url.TrimStart(new char[] { '/' });
+                // Leading slashes were trimmed, as GetUrlData trims the paths it looks up.
+                return url;
             }
         }
 

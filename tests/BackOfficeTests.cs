@@ -1,6 +1,6 @@
 using System;
 using System.Text.RegularExpressions;
-using System.Web;
+using System.Net;
 using Xunit;
 
 namespace Telerik.News.Tests
@@ -15,7 +15,7 @@ namespace Telerik.News.Tests
         {
             Match match = Regex.Match(html, "<a[^>]*href=\"([^\"]*)\"[^>]*>" + Regex.Escape(text) + "</a>");
             Assert.True(match.Success, "no link " + text);
-            return HttpUtility.HtmlDecode(match.Groups[1].Value);
+            return WebUtility.HtmlDecode(match.Groups[1].Value);
         }
 
         /// <summary>Finds the full name of the form field whose ID ends with the given one.</summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
-using System.Web;
+using System.Net;
 using Telerik.Cms.Engine;
 using Telerik.Cms.Engine.ContentViewFiltering;
 using Telerik.News.WebControls;
@@ -35,7 +35,7 @@ namespace Telerik.News.Tests
             Assert.Contains("src=\"/logo.png\"", list.Substring(older, plain - older));
             Assert.DoesNotContain("<img", list.Substring(plain, list.IndexOf("</li>", plain) - plain));
 
-            string link = HttpUtility.HtmlDecode(Regex.Match(list, "href=\"/Default.aspx\\?([^\"]*)\">Newer " + stamp).Groups[1].Value);
+            string link = WebUtility.HtmlDecode(Regex.Match(list, "href=\"/Default.aspx\\?([^\"]*)\">Newer " + stamp).Groups[1].Value);
             string single = Site.Instance.Get("Default.aspx", link, null).Body;
             Assert.Contains("<h1>Newer " + stamp + "</h1>", single);
             Assert.Contains("Body of Newer " + stamp, single);

@@ -1,9 +1,7 @@
-using System.IO;
 using System.Linq;
 using System.Security.Principal;
 using System.Text.RegularExpressions;
 using System.Threading;
-using System.Web;
 using Telerik.Cms.Engine;
 using Telerik.News.Configuration;
 using Telerik.News.WebControls.Admin;
@@ -45,18 +43,18 @@ namespace Telerik.News.Tests
         public void RecentItemsMatchOwnerIgnoringCaseUpToCountWithProviderOnlyWithSeveral()
         {
             ContentProviderBase news = ContentManager.Providers["News"];
-            HttpContext.Current = new HttpContext(new HttpRequest(string.Empty, "http://localhost/", string.Empty), new HttpResponse(TextWriter.Null));
+            IPrincipal signedIn = Thread.CurrentPrincipal;
             string[] owners = new string[] { "Recent.Owner", "Someone.Else", "Recent.Owner" };
             string[] titles = new string[] { "Older", "Other", "Newer" };
             for (int i = 0; i < 3; i++)
             {
-                HttpContext.Current.User = new GenericPrincipal(new GenericIdentity(owners[i]), null);
+                Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity(owners[i]), null);
                 ContentItem item = news.CreateContent();
                 item.SetMetaData("Title", titles[i]);
                 news.SaveContent(item);
                 Thread.Sleep(20);
             }
-            HttpContext.Current = null;
+            Thread.CurrentPrincipal = signedIn;
 
             NewsModule module = new NewsModule();
             Assert.Equal(new string[] { "Newer (News)", "Older (News)" }, module.GetRecentItems("recent.OWNER", 0).Select(i => i.Title));

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Web;
 using System.Web.Hosting;
 using System.Web.Security;
@@ -38,6 +39,12 @@ namespace Telerik.News.Tests
             }
         }
 
+        /// <summary>Adds a category to a provider of the site.</summary>
+        public void AddCategory(string provider, string name)
+        {
+            Telerik.Cms.Engine.ContentManager.Providers[provider].AddCategory(name);
+        }
+
         public override object InitializeLifetimeService()
         {
             return null;
@@ -71,7 +78,7 @@ namespace Telerik.News.Tests
             StringWriter writer = new StringWriter();
             Request request = new Request(page, query, writer, cookie, body == null ? null : Encoding.UTF8.GetBytes(body.ToString()));
             HttpRuntime.ProcessRequest(request);
-            request.EndOfRequest();
+            request.Done.WaitOne(TimeSpan.FromMinutes(2));
             return new Answer(request.Status, request.Location, writer.ToString());
         }
 
@@ -94,6 +101,14 @@ namespace Telerik.News.Tests
             public int Status { get; private set; }
 
             public string Location { get; private set; }
+
+            /// <summary>Set when the runtime has finished the request, which it may do on another thread.</summary>
+            public ManualResetEvent Done { get; } = new ManualResetEvent(false);
+
+            public override void EndOfRequest()
+            {
+                this.Done.Set();
+            }
 
             public override string GetHttpVerbName()
             {

@@ -30,6 +30,20 @@ namespace Telerik.Cms.Configuration
             get { return (ProviderSettingsCollection)this["contentProviders"]; }
         }
 
+        /// <summary>Gets the RSS feed providers (RssProviderBase) that RssProviderService creates.</summary>
+        [ConfigurationProperty("rssProviders")]
+        public ProviderSettingsCollection RssProviders
+        {
+            get { return (ProviderSettingsCollection)this["rssProviders"]; }
+        }
+
+        /// <summary>Gets the type of the URL rewriting service (IUrlRewriterService) that UrlRewriterModule asks.</summary>
+        [ConfigurationProperty("urlRewriter", DefaultValue = "")]
+        public string UrlRewriter
+        {
+            get { return (string)this["urlRewriter"]; }
+        }
+
         /// <summary>
         /// Gets the loaded modules' types, separated by ';'.
         /// </summary>

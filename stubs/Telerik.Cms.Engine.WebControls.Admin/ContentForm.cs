@@ -19,6 +19,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
     /// <remarks>
     /// The fields are the meta keys of the item's provider and "Content"; a field's control is the template control
     /// with that ID, a <see cref="RadDatePicker"/> or an <see cref="ITextControl"/>. Missing ones are skipped.
+    /// A "Tags" text control holds the item's tags, separated by commas.
     /// </remarks>
     internal static class ContentForm
     {
@@ -74,6 +75,12 @@ namespace Telerik.Cms.Engine.WebControls.Admin
                     text.Text = ContentForm.Text(value);
                 }
             }
+
+            ITextControl tags = container.GetControl<ITextControl>("Tags", false);
+            if (tags != null)
+            {
+                tags.Text = string.Join(", ", item.Tags);
+            }
         }
 
         /// <summary>
@@ -107,6 +114,19 @@ namespace Telerik.Cms.Engine.WebControls.Admin
                     item.SetMetaData(field, value);
                 }
             }
+
+            ITextControl tags = container.GetControl<ITextControl>("Tags", false);
+            if (tags != null)
+            {
+                item.Tags.Clear();
+                foreach (string tag in tags.Text.Split(','))
+                {
+                    if (tag.Trim().Length > 0)
+                    {
+                        item.Tags.Add(tag.Trim());
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -137,6 +157,20 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
+        /// Creates a list of links to a view's own command, one per name, with the name as the argument.
+        /// </summary>
+        internal static BulletedList Links(Control view, IEnumerable<string> names)
+        {
+            BulletedList list = new BulletedList { DisplayMode = BulletedListDisplayMode.HyperLink };
+            foreach (string name in names)
+            {
+                list.Items.Add(new ListItem(name, ViewCommand.Build(ViewCommand.PathOf(view), name)));
+            }
+
+            return list;
+        }
+
+        /// <summary>
         /// Gets the fields of an item's provider.
         /// </summary>
         private static IEnumerable<string> Fields(ContentItem item)
@@ -155,7 +189,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <summary>
         /// Creates a table row of cells: controls, or values shown as encoded text.
         /// </summary>
-        private static TableRow Row(IEnumerable<object> cells)
+        internal static TableRow Row(IEnumerable<object> cells)
         {
             TableRow row = new TableRow();
             foreach (object value in cells)

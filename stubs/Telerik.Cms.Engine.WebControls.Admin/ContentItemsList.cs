@@ -1,6 +1,9 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -10,7 +13,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
 {
     /// <summary>
     /// The back-office list of the content items of a provider: the template's "Items" gets the table of the
-    /// items with their edit and preview links, its "NewItem" link shows only with the Create right.
+    /// items with their edit and preview links, its "NewItem" link shows only with the Create right. An argument
+    /// "Field=value" ("Tags=tag" for a tag) lists only the items whose field has that value.
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemsList<T> : ViewModeControl<T>
@@ -73,7 +77,10 @@ namespace Telerik.Cms.Engine.WebControls.Admin
             newItem.NavigateUrl = this.GetNewItemCommand();
             newItem.Visible = this.CheckPermission(CrudRights.Create);
             string Url(string pattern, Guid id) => pattern.Replace("{#ID#}", id.ToString()).Replace(HttpUtility.UrlEncode("{#ID#}"), id.ToString());
-            Table table = ContentForm.Table(this.Manager.Provider, this.Manager.GetContent(), new string[] { "Owner", "Modified", string.Empty, string.Empty }, item => new object[]
+            string[] filter = (this.ViewParameter ?? string.Empty).Split(new char[] { '=' }, 2);
+            IEnumerable<ContentItem> items = this.Manager.GetContent().Cast<ContentItem>().Where(i => filter.Length < 2
+                || (filter[0] == "Tags" ? i.Tags.Contains(filter[1]) : filter[1] == Convert.ToString(i.GetMetaData(filter[0]), CultureInfo.InvariantCulture)));
+            Table table = ContentForm.Table(this.Manager.Provider, items, new string[] { "Owner", "Modified", string.Empty, string.Empty }, item => new object[]
             {
                 item.Owner, item.DateModified, ContentForm.Link("Edit", Url(this.ItemEditUrl, item.ID)), ContentForm.Link("Preview", Url(this.ItemViewUrl, item.ID))
             });

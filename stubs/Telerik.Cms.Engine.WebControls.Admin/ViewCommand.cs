@@ -17,6 +17,9 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// Gets the type names from the root panel down to this control, the root panel first.
         /// </summary>
         string[] ViewPath { get; }
+
+        /// <summary>Gets the views the control registered.</summary>
+        IList<ViewInfo> Views { get; }
     }
 
     /// <summary>
@@ -52,7 +55,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
     /// <remarks>
     /// "view" is the path of type names from the root panel down to the view to show; each view control on it shows
     /// the view named at its own position, or its first view. "param" is the argument of the view named last (an
-    /// item id or a filter), "message" a text for it to show.
+    /// item id or a filter), "message" a text for it to show, "provider" the provider chosen in the request (a request
+    /// item) or before it.
     /// </remarks>
     internal static class ViewCommand
     {
@@ -64,6 +68,9 @@ namespace Telerik.Cms.Engine.WebControls.Admin
 
         /// <summary>The query key of the view's message.</summary>
         internal const string MessageKey = "message";
+
+        /// <summary>The query key (and request item) of the chosen provider.</summary>
+        internal const string ProviderKey = "provider";
 
         /// <summary>
         /// Builds the view command of a path of type names and an optional argument.
@@ -82,10 +89,16 @@ namespace Telerik.Cms.Engine.WebControls.Admin
             {
                 foreach (string key in context.Request.QueryString.AllKeys)
                 {
-                    if (key != null && key != ViewKey && key != ParamKey && key != MessageKey)
+                    if (key != null && key != ViewKey && key != ParamKey && key != MessageKey && key != ProviderKey)
                     {
                         url.Append('&').Append(HttpUtility.UrlEncode(key)).Append('=').Append(HttpUtility.UrlEncode(context.Request.QueryString[key]));
                     }
+                }
+
+                string provider = (string)context.Items[ProviderKey] ?? context.Request.QueryString[ProviderKey];
+                if (provider != null)
+                {
+                    url.Append('&').Append(ProviderKey).Append('=').Append(HttpUtility.UrlEncode(provider));
                 }
             }
 

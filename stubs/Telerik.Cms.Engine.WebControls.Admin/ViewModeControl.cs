@@ -92,6 +92,14 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         }
 
         /// <summary>
+        /// Gets the views registered by <see cref="CreateViews"/>.
+        /// </summary>
+        IList<ViewInfo> IViewModeControl.Views
+        {
+            get { return this.views; }
+        }
+
+        /// <summary>
         /// Gets the view the request names at this control's place in the view path, else the first view.
         /// </summary>
         internal ViewInfo SelectedView

@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Configuration.Provider;
 using System.Globalization;
+using System.Security.Principal;
+using System.Threading;
 using System.Web;
 using Telerik.Cms.Engine.Security;
 using Telerik.Security.Permissions;
@@ -95,8 +97,8 @@ namespace Telerik.Cms.Engine
                 if (index < 0)
                 {
                     item.DateCreated = item.DateModified;
-                    HttpContext context = HttpContext.Current;
-                    item.Owner = context != null && context.User != null ? context.User.Identity.Name : string.Empty;
+                    IPrincipal user = HttpContext.Current != null ? HttpContext.Current.User : Thread.CurrentPrincipal;
+                    item.Owner = user != null ? user.Identity.Name : string.Empty;
                     this.items.Add(item);
                     this.versions[item.ID] = new List<ContentItem>();
                 }

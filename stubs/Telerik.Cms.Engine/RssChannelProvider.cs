@@ -1,152 +1,68 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
-using System.Globalization;
-using System.Text;
-using System.Text.RegularExpressions;
 using Telerik.Framework.Rss;
 using Telerik.Rss;
 
 namespace Telerik.Cms.Engine
 {
-    /// <summary>
-    /// The base of RSS channel providers that serve the items of a content provider, with settings saved by an RSS settings control.
-    /// The settings read are "ProviderName", "FilterExpr", "SortExpr", "ItemCount", "ItemUrl", "SyndicationType" and "SummarySettings".
-    /// </summary>
+    /// <summary>The base of RSS channel providers that serve a content provider's items by a feed's saved settings.</summary>
     public abstract class RssChannelProvider
     {
         private IDictionary<string, string> settings;
-        private ItemFilter filterBuilder;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="RssChannelProvider"/> class.
-        /// </summary>
-        protected RssChannelProvider()
-        {
-            this.settings = new Dictionary<string, string>();
-            this.filterBuilder = new ItemFilter();
-        }
-
-        /// <summary>
-        /// Gets the display name of the channel provider.
-        /// </summary>
+        /// <summary>Gets the display name.</summary>
         public abstract string Name { get; }
 
-        /// <summary>
-        /// Gets the description of the channel provider.
-        /// </summary>
+        /// <summary>Gets the description.</summary>
         public abstract string Description { get; }
 
-        /// <summary>
-        /// Gets the query string key that names the item in an item link.
-        /// </summary>
+        /// <summary>Gets the query key that names the item in an item link.</summary>
         public abstract string ContentItemKey { get; }
 
-        /// <summary>
-        /// Gets the query string key that names the content provider in an item link.
-        /// </summary>
+        /// <summary>Gets the query key that names the content provider in an item link.</summary>
         public abstract string ContentProviderKey { get; }
 
-        /// <summary>
-        /// Gets the name of the content provider whose items are served; set by <see cref="Initialize"/>.
-        /// </summary>
+        /// <summary>Gets the content provider served: the "ProviderName" setting, else the default.</summary>
         public string ProviderName { get; private set; }
 
-        /// <summary>
-        /// Gets the "FilterExpr" setting: category names separated by ';', empty for all items.
-        /// </summary>
+        /// <summary>Gets the "FilterExpr" setting: category names separated by ';'.</summary>
         public string KeyFilterExpression { get; private set; }
 
-        /// <summary>
-        /// Gets the search conditions the served items must meet; <see cref="Initialize"/> starts it empty.
-        /// </summary>
-        public ItemFilter FilterBuilder
-        {
-            get { return this.filterBuilder; }
-        }
+        /// <summary>Gets the conditions the served items meet.</summary>
+        public FilterList FilterBuilder { get; private set; }
 
-        /// <summary>
-        /// Gets the settings the provider was initialized with.
-        /// </summary>
-        public IDictionary<string, string> Settings
-        {
-            get { return this.settings; }
-        }
-
-        /// <summary>
-        /// Gets the name of the content provider to serve when the settings name none.
-        /// </summary>
-        /// <returns>The provider name.</returns>
+        /// <summary>Gets the content provider served when the settings name none.</summary>
         protected abstract string GetDefaultContentProvider();
 
-        /// <summary>
-        /// Initializes the provider with its saved settings and clears <see cref="FilterBuilder"/>.
-        /// </summary>
-        /// <param name="settings">The saved settings.</param>
+        /// <summary>Takes the feed's settings and starts an empty filter.</summary>
         public virtual void Initialize(IDictionary<string, string> settings)
         {
             this.settings = settings;
-            this.filterBuilder = new ItemFilter();
-            string providerName = this.GetSetting("ProviderName");
-            this.ProviderName = string.IsNullOrEmpty(providerName) ? this.GetDefaultContentProvider() : providerName;
-            this.KeyFilterExpression = this.GetSetting("FilterExpr");
+            this.FilterBuilder = new FilterList();
+            this.ProviderName = string.IsNullOrEmpty(this.Get("ProviderName")) ? this.GetDefaultContentProvider() : this.Get("ProviderName");
+            this.KeyFilterExpression = this.Get("FilterExpr");
         }
 
-        /// <summary>
-        /// Gets the items of the channel: the content provider's items that meet <see cref="FilterBuilder"/>,
-        /// sorted by "SortExpr" and limited to "ItemCount" (0 or missing means all).
-        /// </summary>
-        /// <param name="query">The query string of the feed request; this stand-in does not use it.</param>
-        /// <returns>A new list of items, which the caller may change.</returns>
+        /// <summary>Gets the items that meet the filter, sorted by "SortExpr", at most "ItemCount", linked to "ItemUrl" and described by "SummarySettings".</summary>
         public virtual IList<RssItem> GetRssItems(NameValueCollection query)
         {
-            int itemCount;
-            if (!int.TryParse(this.GetSetting("ItemCount"), NumberStyles.Integer, CultureInfo.InvariantCulture, out itemCount))
-            {
-                itemCount = 0;
-            }
-
-            SyndicationType syndicationType;
-            if (!Enum.TryParse<SyndicationType>(this.GetSetting("SyndicationType"), out syndicationType))
-            {
-                syndicationType = SyndicationType.Full;
-            }
-
-            string summaryText = this.GetSetting("SummarySettings");
-            SummarySettings summary = string.IsNullOrEmpty(summaryText) ? SummarySettings.Default : SummarySettings.Parse(summaryText);
-            string itemUrl = this.GetSetting("ItemUrl");
-
-            ContentManager manager = new ContentManager(this.ProviderName);
-            IList contents = manager.Provider.GetContent(0, itemCount, this.GetSetting("SortExpr"), this.filterBuilder.ToArray());
+            int count;
+            int.TryParse(this.Get("ItemCount"), out count);
+            SummarySettings summary = SummarySettings.Parse(this.Get("SummarySettings"));
+            string url = this.Get("ItemUrl");
             List<RssItem> items = new List<RssItem>();
-            foreach (IContent content in contents)
+            foreach (IContent content in new ContentManager(this.ProviderName).Provider.GetContent(0, count, this.Get("SortExpr"), this.FilterBuilder.ToQuery()))
             {
                 RssItem item = new RssItem();
-                item.Title = RssChannelProvider.AsText(content.GetMetaData("Title"));
-                item.Author = RssChannelProvider.AsText(content.GetMetaData("Author"));
+                item.Title = (string)content.GetMetaData("Title");
                 item.PubDate = content.DateModified;
-                if (!string.IsNullOrEmpty(itemUrl))
+                item.Description = summary.GetSummary(content);
+                if (!string.IsNullOrEmpty(url))
                 {
-                    string separator = itemUrl.IndexOf('?') < 0 ? "?" : "&";
-                    item.Link = new Uri(itemUrl + separator + this.ContentItemKey + "=" + content.ID.ToString()
-                        + "&" + this.ContentProviderKey + "=" + Uri.EscapeDataString(this.ProviderName), UriKind.RelativeOrAbsolute);
-                }
-
-                string text = RssChannelProvider.AsText(content.Content);
-                switch (syndicationType)
-                {
-                    case SyndicationType.Summary:
-                        item.Description = RssChannelProvider.Summarize(text, summary);
-                        break;
-                    case SyndicationType.TitleOnly:
-                        item.Description = item.Title;
-                        break;
-                    default:
-                        item.Description = text;
-                        break;
+                    item.Link = new Uri(url + (url.Contains("?") ? "&" : "?") + this.ContentItemKey + "=" + content.ID + "&" + this.ContentProviderKey + "=" + this.ProviderName, UriKind.RelativeOrAbsolute);
                 }
 
                 items.Add(item);
@@ -155,89 +71,42 @@ namespace Telerik.Cms.Engine
             return items;
         }
 
-        /// <summary>
-        /// Gets a setting, or null when it is missing.
-        /// </summary>
-        /// <param name="key">The setting key.</param>
-        /// <returns>The value, or null.</returns>
-        private string GetSetting(string key)
+        /// <summary>Gets a setting, or null.</summary>
+        private string Get(string key)
         {
             string value;
-            if (this.settings == null || !this.settings.TryGetValue(key, out value))
-            {
-                return null;
-            }
-
+            this.settings.TryGetValue(key, out value);
             return value;
         }
 
-        /// <summary>
-        /// Converts a value to text; null gives null.
-        /// </summary>
-        /// <param name="value">The value.</param>
-        /// <returns>The text.</returns>
-        private static string AsText(object value)
+        /// <summary>Search conditions: those on one field are alternatives, and the others must all hold as well.</summary>
+        public class FilterList : List<IMetaSearchInfo>
         {
-            return value == null ? null : Convert.ToString(value, CultureInfo.InvariantCulture);
-        }
-
-        /// <summary>
-        /// Makes a summary of the first words of a text.
-        /// </summary>
-        /// <param name="text">The text.</param>
-        /// <param name="summary">The summary settings; their word count is used, or the whole text when it is 0 or less.</param>
-        /// <returns>The summary.</returns>
-        private static string Summarize(string text, SummarySettings summary)
-        {
-            if (string.IsNullOrEmpty(text) || summary.Count <= 0)
-            {
-                return text;
-            }
-
-            string plain = summary.StripHtml ? Regex.Replace(text, "<[^>]*>", string.Empty) : text;
-            string[] words = plain.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
-            if (words.Length <= summary.Count)
-            {
-                return plain;
-            }
-
-            StringBuilder result = new StringBuilder();
-            for (int i = 0; i < summary.Count; i++)
-            {
-                if (i > 0)
-                {
-                    result.Append(' ');
-                }
-
-                result.Append(words[i]);
-            }
-
-            return result.ToString();
-        }
-
-        /// <summary>
-        /// The search conditions that items served by an RSS channel provider must meet.
-        /// </summary>
-        public class ItemFilter
-        {
-            private readonly List<IMetaSearchInfo> filters = new List<IMetaSearchInfo>();
-
-            /// <summary>
-            /// Adds a search condition.
-            /// </summary>
-            /// <param name="filter">The search condition.</param>
+            /// <summary>Adds a condition.</summary>
             public void AddFilter(IMetaSearchInfo filter)
             {
-                this.filters.Add(filter);
+                this.Add(filter);
             }
 
-            /// <summary>
-            /// Gets the search conditions in the order they were added.
-            /// </summary>
-            /// <returns>A new array of the conditions.</returns>
-            public IMetaSearchInfo[] ToArray()
+            /// <summary>Gets the conditions as the store takes them: the alternatives first, joined by Or, then the others.</summary>
+            public IMetaSearchInfo[] ToQuery()
             {
-                return this.filters.ToArray();
+                List<IMetaSearchInfo> either = new List<IMetaSearchInfo>();
+                List<IMetaSearchInfo> all = new List<IMetaSearchInfo>();
+                foreach (IMetaSearchInfo filter in this)
+                {
+                    if (this.FindAll(delegate(IMetaSearchInfo other) { return other.Key == filter.Key; }).Count > 1)
+                    {
+                        either.Add(new MetaSearchInfo(filter.ValueType, filter.Key, filter.Value, filter.Condition, JoinType.Or));
+                    }
+                    else
+                    {
+                        all.Add(filter);
+                    }
+                }
+
+                either.AddRange(all);
+                return either.ToArray();
             }
         }
     }

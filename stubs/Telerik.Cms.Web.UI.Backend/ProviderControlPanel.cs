@@ -1,5 +1,6 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
+using System;
 using System.Linq;
 using System.Web.UI;
 using System.Web.UI.WebControls;
@@ -35,7 +36,8 @@ namespace Telerik.Cms.Web.UI.Backend
         }
 
         /// <summary>
-        /// Gets the name of the provider the panel shows: the default provider name (<see cref="GetDefaultProviderName"/>).
+        /// Gets the name of the provider the panel shows: the request's "provider" when it is one of
+        /// <see cref="GetProviderNames"/>, else <see cref="GetDefaultProviderName"/>.
         /// </summary>
         public string ProviderName
         {
@@ -43,7 +45,8 @@ namespace Telerik.Cms.Web.UI.Backend
             {
                 if (this.providerName == null)
                 {
-                    this.providerName = this.GetDefaultProviderName();
+                    string asked = ViewCommand.Query(this.Context, ViewCommand.ProviderKey);
+                    this.providerName = Array.IndexOf(this.GetProviderNames(), asked) >= 0 ? asked : this.GetDefaultProviderName();
                 }
 
                 return this.providerName;
@@ -83,11 +86,22 @@ namespace Telerik.Cms.Web.UI.Backend
         }
 
         /// <summary>
-        /// Adds the menu of the views, each linking to its view command, before the selected view.
+        /// Adds the provider selector ("providersList") and the menu of the views, each linking to its view command,
+        /// before the selected view. Choosing a provider refreshes the panel, which then shows that provider.
         /// </summary>
         protected override void CreateChildControls()
         {
             base.CreateChildControls();
+            DropDownList providers = new DropDownList { ID = "providersList", AutoPostBack = true, DataSource = this.GetProviderNames() };
+            providers.DataBind();
+            providers.SelectedValue = this.ProviderName;
+            providers.SelectedIndexChanged += delegate
+            {
+                this.Refresh();
+                this.providerName = providers.SelectedValue;
+                this.Context.Items[ViewCommand.ProviderKey] = this.providerName;
+            };
+            this.Controls.AddAt(0, providers);
             if (this.AutoGenerateViewCommands)
             {
                 BulletedList menu = new BulletedList();

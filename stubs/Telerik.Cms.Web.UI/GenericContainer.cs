@@ -38,6 +38,15 @@ namespace Telerik.Cms.Web.UI
                 throw new ArgumentNullException("type");
             }
 
+            // Under Mono a loaded template builds its controls only once it joins a page; the host's are there at once.
+            foreach (Control child in this.Controls)
+            {
+                if (child is UserControl)
+                {
+                    ((UserControl)child).InitializeAsUserControl(this.Page);
+                }
+            }
+
             Control control = ControlUtils.FindDescendant(this, id);
             if (control != null && type.IsInstanceOfType(control))
             {

@@ -1,70 +1,58 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
+using System;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace Telerik.Cms.Web.UI
 {
-    /// <summary>
-    /// A dialog that edits one property of an object with an editor chosen by type.
-    /// </summary>
-    public class PropertyEditorDialog : Control
+    /// <summary>A plain property editor: Show opens a text box with the value; OK raises PropertyChanged with its text.</summary>
+    public class PropertyEditorDialog : CompositeControl
     {
-        /// <summary>
-        /// Raised when the dialog sets a new value.
-        /// </summary>
+        private TextBox value;
+
+        /// <summary>Raised when OK is clicked.</summary>
         public event PropertyValueChangedEventHandler PropertyChanged;
 
-        /// <summary>
-        /// Gets or sets the object whose properties the dialog edits.
-        /// </summary>
+        /// <summary>Gets or sets the object whose properties are edited.</summary>
         public object TypeContainer { get; set; }
 
-        /// <summary>
-        /// Gets the name of the property being edited, set by <see cref="Show"/>.
-        /// </summary>
-        public string PropertyName { get; private set; }
-
-        /// <summary>
-        /// Gets the editor the property is edited with, set by <see cref="Show"/>.
-        /// </summary>
-        public string EditorType { get; private set; }
-
-        /// <summary>
-        /// Gets the value the editor starts from, set by <see cref="Show"/>.
-        /// </summary>
-        public object Value { get; private set; }
-
-        /// <summary>
-        /// Gets the object the edited property belongs to, set by <see cref="Show"/>.
-        /// </summary>
-        public object Component { get; private set; }
-
-        /// <summary>
-        /// Opens the dialog for a property.
-        /// </summary>
-        /// <param name="propertyName">The name of the property.</param>
-        /// <param name="editorType">The editor to edit it with.</param>
-        /// <param name="value">The value the editor starts from.</param>
-        /// <param name="component">The object the property belongs to.</param>
+        /// <summary>Opens the dialog for a property; the editor type and component are not used.</summary>
         public void Show(string propertyName, string editorType, object value, object component)
         {
-            this.PropertyName = propertyName;
-            this.EditorType = editorType;
-            this.Value = value;
-            this.Component = component;
+            this.EnsureChildControls();
+            this.ViewState["Property"] = propertyName;
+            this.value.Text = Convert.ToString(value);
         }
 
-        /// <summary>
-        /// Raises <see cref="PropertyChanged"/>.
-        /// </summary>
-        /// <param name="e">The property and its new value.</param>
-        protected virtual void OnPropertyChanged(PropertyValueChangedEventArgs e)
+        /// <summary>Creates the text box and the OK button.</summary>
+        protected override void CreateChildControls()
         {
-            PropertyValueChangedEventHandler handler = this.PropertyChanged;
-            if (handler != null)
+            this.value = new TextBox();
+            this.value.ID = "value";
+            Button ok = new Button();
+            ok.ID = "ok";
+            ok.Text = "OK";
+            ok.Click += this.Ok;
+            this.Controls.Add(this.value);
+            this.Controls.Add(ok);
+        }
+
+        /// <summary>Renders only while open.</summary>
+        protected override void Render(HtmlTextWriter writer)
+        {
+            if (this.ViewState["Property"] != null)
             {
-                handler(this, e);
+                base.Render(writer);
             }
+        }
+
+        /// <summary>Closes the dialog and raises PropertyChanged.</summary>
+        private void Ok(object sender, EventArgs e)
+        {
+            string property = (string)this.ViewState["Property"];
+            this.ViewState["Property"] = null;
+            this.PropertyChanged(this, new PropertyValueChangedEventArgs(property, this.value.Text));
         }
     }
 }

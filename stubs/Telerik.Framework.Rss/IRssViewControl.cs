@@ -4,15 +4,10 @@ using System.Collections.Generic;
 
 namespace Telerik.Framework.Rss
 {
-    /// <summary>
-    /// A control that shows the saved settings of an RSS channel.
-    /// </summary>
+    /// <summary>A control that shows a stored feed's settings.</summary>
     public interface IRssViewControl
     {
-        /// <summary>
-        /// Gives the control the saved settings to show.
-        /// </summary>
-        /// <param name="rssSettings">The saved settings.</param>
+        /// <summary>Gives the control the settings to show.</summary>
         void InitializeSettings(IDictionary<string, string> rssSettings);
     }
 }

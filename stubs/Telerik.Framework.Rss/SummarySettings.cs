@@ -1,118 +1,67 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
 using System;
-using System.Globalization;
+using System.Text.RegularExpressions;
+using Telerik.Cms.Engine;
 
 namespace Telerik.Framework.Rss
 {
-    /// <summary>
-    /// How the summary of a feed item is made. Its text form is "Mode;Count;StripHtml;Field1,Field2",
-    /// for example "ByWordCount;50;False;" or "ByField;0;False;Title"; <see cref="Parse"/> reads what <see cref="ToString"/> writes.
-    /// </summary>
+    /// <summary>How a feed item's description is made; ToString gives "Mode;Count;StripHtml;Field1,Field2", which Parse reads back.</summary>
     public class SummarySettings
     {
-        /// <summary>
-        /// The number of words of the default summary.
-        /// </summary>
-        private const int DefaultWordCount = 50;
-
+        private readonly bool stripHtml;
         private readonly string[] fields;
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="SummarySettings"/> class that makes no summary (<see cref="SummaryMode.None"/>).
-        /// </summary>
+        /// <summary>Makes no summary: the description is the whole content.</summary>
         public SummarySettings()
             : this(SummaryMode.None, 0, false, new string[0])
         {
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="SummarySettings"/> class that takes the summary from one field (<see cref="SummaryMode.ByField"/>).
-        /// </summary>
-        /// <param name="field">The name of the field.</param>
+        /// <summary>Takes the description from a field.</summary>
         public SummarySettings(string field)
             : this(SummaryMode.ByField, 0, false, new string[] { field })
         {
         }
 
-        /// <summary>
-        /// Initializes a new instance of the <see cref="SummarySettings"/> class.
-        /// </summary>
-        /// <param name="mode">How the summary is made.</param>
-        /// <param name="count">The number of words of the summary.</param>
-        /// <param name="stripHtml">Whether markup is removed from the summary.</param>
-        /// <param name="fields">The fields the summary is taken from, for <see cref="SummaryMode.ByField"/>.</param>
+        /// <summary>Initializes the settings.</summary>
         public SummarySettings(SummaryMode mode, int count, bool stripHtml, string[] fields)
         {
             this.Mode = mode;
             this.Count = count;
-            this.StripHtml = stripHtml;
-            this.fields = fields == null ? new string[0] : (string[])fields.Clone();
+            this.stripHtml = stripHtml;
+            this.fields = fields;
         }
 
-        /// <summary>
-        /// How a summary is made.
-        /// </summary>
+        /// <summary>How a summary is made: Auto and ByWordCount (the same) take the first Count words.</summary>
         public enum SummaryMode
         {
-            /// <summary>
-            /// The first <see cref="Count"/> words of the content, the default.
-            /// </summary>
+            /// <summary>The first Count words.</summary>
             Auto,
 
-            /// <summary>
-            /// The first <see cref="Count"/> words of the content, as chosen by the user.
-            /// </summary>
-            ByWordCount,
+            /// <summary>The first Count words.</summary>
+            ByWordCount = Auto,
 
-            /// <summary>
-            /// The values of the <see cref="Fields"/>.
-            /// </summary>
+            /// <summary>The values of the fields.</summary>
             ByField,
 
-            /// <summary>
-            /// No summary: the whole content.
-            /// </summary>
+            /// <summary>The whole content.</summary>
             None
         }
 
-        /// <summary>
-        /// Gets the default settings: an automatic summary of 50 words.
-        /// </summary>
+        /// <summary>Gets the default settings: the first 50 words.</summary>
         public static SummarySettings Default
         {
-            get { return new SummarySettings(SummaryMode.Auto, SummarySettings.DefaultWordCount, false, new string[0]); }
+            get { return new SummarySettings(SummaryMode.Auto, 50, false, new string[0]); }
         }
 
-        /// <summary>
-        /// Gets how the summary is made.
-        /// </summary>
+        /// <summary>Gets how the summary is made.</summary>
         public SummaryMode Mode { get; private set; }
 
-        /// <summary>
-        /// Gets the number of words of the summary.
-        /// </summary>
+        /// <summary>Gets the number of words of the summary.</summary>
         public int Count { get; private set; }
 
-        /// <summary>
-        /// Gets a value indicating whether markup is removed from the summary.
-        /// </summary>
-        public bool StripHtml { get; private set; }
-
-        /// <summary>
-        /// Gets a copy of the names of the fields the summary is taken from.
-        /// </summary>
-        public string[] Fields
-        {
-            get { return (string[])this.fields.Clone(); }
-        }
-
-        /// <summary>
-        /// Reads settings from their text form; null or empty text gives <see cref="Default"/>.
-        /// </summary>
-        /// <param name="value">The text form, "Mode;Count;StripHtml;Field1,Field2"; trailing parts may be left out.</param>
-        /// <returns>The settings.</returns>
-        /// <exception cref="FormatException">The text is not in that form.</exception>
+        /// <summary>Reads the text form; null or empty gives Default.</summary>
         public static SummarySettings Parse(string value)
         {
             if (string.IsNullOrEmpty(value))
@@ -121,43 +70,31 @@ namespace Telerik.Framework.Rss
             }
 
             string[] parts = value.Split(';');
-            SummaryMode mode;
-            if (!Enum.TryParse<SummaryMode>(parts[0], false, out mode) || !Enum.IsDefined(typeof(SummaryMode), mode))
-            {
-                throw new FormatException("'" + parts[0] + "' is not a summary mode.");
-            }
-
-            int count = 0;
-            if (parts.Length > 1 && parts[1].Length > 0)
-            {
-                count = int.Parse(parts[1], NumberStyles.Integer, CultureInfo.InvariantCulture);
-            }
-
-            bool stripHtml = false;
-            if (parts.Length > 2 && parts[2].Length > 0)
-            {
-                stripHtml = bool.Parse(parts[2]);
-            }
-
-            string[] fields = new string[0];
-            if (parts.Length > 3 && parts[3].Length > 0)
-            {
-                fields = parts[3].Split(',');
-            }
-
-            return new SummarySettings(mode, count, stripHtml, fields);
+            return new SummarySettings((SummaryMode)Enum.Parse(typeof(SummaryMode), parts[0]), int.Parse(parts[1]), bool.Parse(parts[2]), parts[3].Length == 0 ? new string[0] : parts[3].Split(','));
         }
 
-        /// <summary>
-        /// Gets the text form of the settings, which <see cref="Parse"/> reads back.
-        /// </summary>
-        /// <returns>The text form, "Mode;Count;StripHtml;Field1,Field2".</returns>
+        /// <summary>Gets the text form.</summary>
         public override string ToString()
         {
-            return this.Mode.ToString() + ";"
-                + this.Count.ToString(CultureInfo.InvariantCulture) + ";"
-                + this.StripHtml.ToString() + ";"
-                + string.Join(",", this.fields);
+            return this.Mode + ";" + this.Count + ";" + this.stripHtml + ";" + string.Join(",", this.fields);
+        }
+
+        /// <summary>Gets an item's description: its fields' values, its whole content or its first Count words.</summary>
+        public string GetSummary(IContent content)
+        {
+            if (this.Mode == SummaryMode.ByField)
+            {
+                return string.Join(" ", Array.ConvertAll(this.fields, delegate(string field) { return Convert.ToString(content.GetMetaData(field)); }));
+            }
+
+            string text = Convert.ToString(content.Content);
+            if (this.stripHtml)
+            {
+                text = Regex.Replace(text, "<[^>]*>", string.Empty);
+            }
+
+            string[] words = text.Split(new char[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            return this.Mode == SummaryMode.None || words.Length <= this.Count ? text : string.Join(" ", words, 0, this.Count);
         }
     }
 }

@@ -2,15 +2,10 @@
 
 namespace Telerik.Framework.Search
 {
-    /// <summary>
-    /// A module that offers clients of the search indexing service.
-    /// </summary>
+    /// <summary>A module that offers clients of the search indexing service.</summary>
     public interface IIndexingSupportModule
     {
-        /// <summary>
-        /// Gets the indexing service clients the module offers (the name is spelled as the host spells it).
-        /// </summary>
-        /// <returns>The client descriptions.</returns>
+        /// <summary>Gets the indexing service clients of the module (spelled as the host spells it).</summary>
         IServiceClientInfo[] GetSeviceClients();
     }
 }

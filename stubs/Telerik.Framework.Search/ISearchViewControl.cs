@@ -4,15 +4,10 @@ using System.Collections.Generic;
 
 namespace Telerik.Framework.Search
 {
-    /// <summary>
-    /// A control that shows the saved settings of a search index.
-    /// </summary>
+    /// <summary>A control that shows the saved settings of a search index.</summary>
     public interface ISearchViewControl
     {
-        /// <summary>
-        /// Gives the control the saved settings to show.
-        /// </summary>
-        /// <param name="indexSettings">The saved settings.</param>
+        /// <summary>Gives the control the saved settings to show.</summary>
         void InitializeSettings(IDictionary<string, string> indexSettings);
     }
 }

@@ -4,34 +4,22 @@ using System;
 
 namespace Telerik.Framework.Search
 {
-    /// <summary>
-    /// Describes a client of the search indexing service: the index provider type and its settings and view controls.
-    /// </summary>
+    /// <summary>Describes a client of the search indexing service.</summary>
     public interface IServiceClientInfo
     {
-        /// <summary>
-        /// Gets the name of the client.
-        /// </summary>
+        /// <summary>Gets the name of the client.</summary>
         string Name { get; }
 
-        /// <summary>
-        /// Gets the type of the index provider.
-        /// </summary>
+        /// <summary>Gets the type of the index provider.</summary>
         Type ProviderType { get; }
 
-        /// <summary>
-        /// Gets the type name of the settings control (<see cref="ISettingsControl"/>).
-        /// </summary>
+        /// <summary>Gets the type name of the settings control.</summary>
         string SettingsControlTypeName { get; }
 
-        /// <summary>
-        /// Gets the type name of the view control (<see cref="ISearchViewControl"/>).
-        /// </summary>
+        /// <summary>Gets the type name of the view control.</summary>
         string ViewControlTypeName { get; }
 
-        /// <summary>
-        /// Gets the key the client's settings are stored under.
-        /// </summary>
+        /// <summary>Gets the key the client's settings are saved under.</summary>
         string SettingKey { get; }
     }
 }

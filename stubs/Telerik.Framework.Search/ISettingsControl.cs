@@ -4,21 +4,13 @@ using System.Collections.Generic;
 
 namespace Telerik.Framework.Search
 {
-    /// <summary>
-    /// A control that edits the settings of a search index.
-    /// </summary>
+    /// <summary>A control that edits the settings of a search index.</summary>
     public interface ISettingsControl
     {
-        /// <summary>
-        /// Gives the control the saved settings to show.
-        /// </summary>
-        /// <param name="indexSettings">The saved settings.</param>
+        /// <summary>Gives the control the saved settings, or null.</summary>
         void InitSettings(IDictionary<string, string> indexSettings);
 
-        /// <summary>
-        /// Gets the settings the user entered.
-        /// </summary>
-        /// <returns>The settings.</returns>
+        /// <summary>Gets the settings the user entered.</summary>
         IDictionary<string, string> GetSettings();
     }
 }

@@ -4,19 +4,10 @@ using System;
 
 namespace Telerik.Framework.Search
 {
-    /// <summary>
-    /// Describes a client of the search indexing service: the index provider type and its settings and view controls.
-    /// </summary>
+    /// <summary>Describes a client of the search indexing service.</summary>
     public class IndexingServiceClientInfo : IServiceClientInfo
     {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="IndexingServiceClientInfo"/> class.
-        /// </summary>
-        /// <param name="name">The name of the client.</param>
-        /// <param name="providerType">The type of the index provider.</param>
-        /// <param name="settingsControlTypeName">The type name of the settings control.</param>
-        /// <param name="viewControlTypeName">The type name of the view control.</param>
-        /// <param name="settingKey">The key the client's settings are stored under.</param>
+        /// <summary>Initializes a new instance of the <see cref="IndexingServiceClientInfo"/> class.</summary>
         public IndexingServiceClientInfo(string name, Type providerType, string settingsControlTypeName, string viewControlTypeName, string settingKey)
         {
             this.Name = name;
@@ -26,29 +17,19 @@ namespace Telerik.Framework.Search
             this.SettingKey = settingKey;
         }
 
-        /// <summary>
-        /// Gets the name of the client.
-        /// </summary>
+        /// <summary>Gets the name of the client.</summary>
         public string Name { get; private set; }
 
-        /// <summary>
-        /// Gets the type of the index provider.
-        /// </summary>
+        /// <summary>Gets the type of the index provider.</summary>
         public Type ProviderType { get; private set; }
 
-        /// <summary>
-        /// Gets the type name of the settings control.
-        /// </summary>
+        /// <summary>Gets the type name of the settings control.</summary>
         public string SettingsControlTypeName { get; private set; }
 
-        /// <summary>
-        /// Gets the type name of the view control.
-        /// </summary>
+        /// <summary>Gets the type name of the view control.</summary>
         public string ViewControlTypeName { get; private set; }
 
-        /// <summary>
-        /// Gets the key the client's settings are stored under.
-        /// </summary>
+        /// <summary>Gets the key the client's settings are saved under.</summary>
         public string SettingKey { get; private set; }
     }
 }

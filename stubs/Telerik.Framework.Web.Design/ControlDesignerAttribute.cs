@@ -4,24 +4,17 @@ using System;
 
 namespace Telerik.Framework.Web.Design
 {
-    /// <summary>
-    /// Names the page-editor designer of a control.
-    /// </summary>
-    [AttributeUsage(AttributeTargets.Class, Inherited = true, AllowMultiple = false)]
+    /// <summary>Names the page editor's designer of a control.</summary>
+    [AttributeUsage(AttributeTargets.Class)]
     public sealed class ControlDesignerAttribute : Attribute
     {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="ControlDesignerAttribute"/> class.
-        /// </summary>
-        /// <param name="designerTypeName">The assembly-qualified name of the designer type.</param>
+        /// <summary>Initializes the attribute with the designer's assembly-qualified type name.</summary>
         public ControlDesignerAttribute(string designerTypeName)
         {
             this.DesignerTypeName = designerTypeName;
         }
 
-        /// <summary>
-        /// Gets the assembly-qualified name of the designer type.
-        /// </summary>
+        /// <summary>Gets the designer's assembly-qualified type name.</summary>
         public string DesignerTypeName { get; private set; }
     }
 }

@@ -4,28 +4,16 @@ using System.Collections.Generic;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// Something that produces RSS feeds.
-    /// </summary>
+    /// <summary>Something that produces RSS feeds.</summary>
     public interface IRssFeedProvider
     {
-        /// <summary>
-        /// Gets the feed with the provider's own settings.
-        /// </summary>
-        /// <returns>The feed.</returns>
+        /// <summary>Gets the feed with the provider's own settings.</summary>
         RssFeed GetFeed();
 
-        /// <summary>
-        /// Gets the feed for the given settings.
-        /// </summary>
-        /// <param name="settings">The feed settings.</param>
-        /// <returns>The feed.</returns>
+        /// <summary>Gets the feed for the given settings.</summary>
         RssFeed GetFeed(RssFeedSettings settings);
 
-        /// <summary>
-        /// Gets the channels the provider offers.
-        /// </summary>
-        /// <returns>The channels.</returns>
+        /// <summary>Gets the channels the provider offers.</summary>
         List<RssChannel> GetChannels();
     }
 }

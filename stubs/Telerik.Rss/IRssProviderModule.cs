@@ -2,15 +2,10 @@
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// A module that offers RSS channel providers.
-    /// </summary>
+    /// <summary>A module that offers RSS channel providers.</summary>
     public interface IRssProviderModule
     {
-        /// <summary>
-        /// Gets the RSS channel providers the module offers.
-        /// </summary>
-        /// <returns>The provider descriptions.</returns>
+        /// <summary>Gets the RSS channel providers the module offers.</summary>
         RssProviderInfo[] GetRssProviders();
     }
 }

@@ -4,21 +4,13 @@ using System.Collections.Generic;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// A control that edits the settings of an RSS channel.
-    /// </summary>
+    /// <summary>A control that edits a feed's settings.</summary>
     public interface IRssSettingsControl
     {
-        /// <summary>
-        /// Gives the control the saved settings to show.
-        /// </summary>
-        /// <param name="rssSettings">The saved settings.</param>
+        /// <summary>Gives the control a stored feed's settings.</summary>
         void InitSettings(IDictionary<string, string> rssSettings);
 
-        /// <summary>
-        /// Gets the settings the user entered.
-        /// </summary>
-        /// <returns>The settings.</returns>
+        /// <summary>Gets the settings entered, to store.</summary>
         IDictionary<string, string> SaveSettings();
     }
 }

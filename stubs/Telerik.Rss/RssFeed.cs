@@ -4,16 +4,12 @@ using System.Collections.Generic;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// An RSS feed: a list of channels.
-    /// </summary>
+    /// <summary>An RSS feed: its channels.</summary>
     public class RssFeed
     {
         private readonly List<RssChannel> channels = new List<RssChannel>();
 
-        /// <summary>
-        /// Gets the channels of the feed.
-        /// </summary>
+        /// <summary>Gets the channels.</summary>
         public List<RssChannel> Channels
         {
             get { return this.channels; }

@@ -2,44 +2,28 @@
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// The settings of one feed request. The field names are the ones feed providers read.
-    /// </summary>
+    /// <summary>The settings of one feed request.</summary>
     public class RssFeedSettings
     {
-        /// <summary>
-        /// The title of the channel.
-        /// </summary>
+        /// <summary>The channel's title.</summary>
         public string channelTitle;
 
-        /// <summary>
-        /// The description of the channel.
-        /// </summary>
+        /// <summary>The channel's description.</summary>
         public string channelDescription;
 
-        /// <summary>
-        /// The link of the channel; empty means none.
-        /// </summary>
+        /// <summary>The channel's link.</summary>
         public string channelLink;
 
-        /// <summary>
-        /// The URL of the page that shows a single item.
-        /// </summary>
+        /// <summary>The absolute URL of the page that shows one item.</summary>
         public string singleItemPage;
 
-        /// <summary>
-        /// The sort expression of the items, such as "Publication_Date DESC".
-        /// </summary>
+        /// <summary>The sort, such as "Publication_Date DESC".</summary>
         public string sortExpression;
 
-        /// <summary>
-        /// The largest number of items; 0 means all.
-        /// </summary>
+        /// <summary>The largest number of items; 0 means all.</summary>
         public int itemCount;
 
-        /// <summary>
-        /// What the item descriptions carry.
-        /// </summary>
+        /// <summary>What the item descriptions carry.</summary>
         public SyndicationType syndicationType;
     }
 }

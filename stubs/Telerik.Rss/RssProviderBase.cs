@@ -5,35 +5,16 @@ using System.Configuration.Provider;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// The base of RSS feed providers configured as providers (name plus settings).
-    /// </summary>
+    /// <summary>The base of RSS feed providers configured in the host's "rssProviders".</summary>
     public abstract class RssProviderBase : ProviderBase, IRssFeedProvider
     {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="RssProviderBase"/> class.
-        /// </summary>
-        protected RssProviderBase()
-        {
-        }
-
-        /// <summary>
-        /// Gets the feed with the provider's own settings.
-        /// </summary>
-        /// <returns>The feed.</returns>
+        /// <summary>Gets the feed with the provider's own settings.</summary>
         public abstract RssFeed GetFeed();
 
-        /// <summary>
-        /// Gets the feed for the given settings.
-        /// </summary>
-        /// <param name="settings">The feed settings.</param>
-        /// <returns>The feed.</returns>
+        /// <summary>Gets the feed for the given settings.</summary>
         public abstract RssFeed GetFeed(RssFeedSettings settings);
 
-        /// <summary>
-        /// Gets the channels the provider offers.
-        /// </summary>
-        /// <returns>The channels.</returns>
+        /// <summary>Gets the channels the provider offers.</summary>
         public abstract List<RssChannel> GetChannels();
     }
 }

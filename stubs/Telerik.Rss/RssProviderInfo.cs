@@ -4,51 +4,28 @@ using System.Collections.Generic;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// Describes an RSS channel provider a module offers: the provider type and its settings and view controls, by type name.
-    /// </summary>
+    /// <summary>An RSS channel provider a module offers, with its settings and view controls, by type name.</summary>
     public class RssProviderInfo
     {
-        /// <summary>
-        /// Initializes a new instance of the <see cref="RssProviderInfo"/> class.
-        /// </summary>
-        /// <param name="name">The display name of the provider.</param>
-        /// <param name="providerTypeName">The assembly-qualified type name of the provider.</param>
-        /// <param name="settings">The initial settings of the provider.</param>
-        /// <param name="settingsControlTypeName">The assembly-qualified type name of the settings control (<see cref="IRssSettingsControl"/>).</param>
-        /// <param name="viewControlTypeName">The assembly-qualified type name of the view control.</param>
+        /// <summary>Initializes the description.</summary>
         public RssProviderInfo(string name, string providerTypeName, Dictionary<string, string> settings, string settingsControlTypeName, string viewControlTypeName)
         {
             this.Name = name;
             this.ProviderTypeName = providerTypeName;
-            this.Settings = settings;
             this.SettingsControlTypeName = settingsControlTypeName;
             this.ViewControlTypeName = viewControlTypeName;
         }
 
-        /// <summary>
-        /// Gets the display name of the provider.
-        /// </summary>
+        /// <summary>Gets the display name.</summary>
         public string Name { get; private set; }
 
-        /// <summary>
-        /// Gets the assembly-qualified type name of the provider.
-        /// </summary>
+        /// <summary>Gets the provider's type name.</summary>
         public string ProviderTypeName { get; private set; }
 
-        /// <summary>
-        /// Gets the initial settings of the provider.
-        /// </summary>
-        public Dictionary<string, string> Settings { get; private set; }
-
-        /// <summary>
-        /// Gets the assembly-qualified type name of the settings control.
-        /// </summary>
+        /// <summary>Gets the settings control's type name.</summary>
         public string SettingsControlTypeName { get; private set; }
 
-        /// <summary>
-        /// Gets the assembly-qualified type name of the view control.
-        /// </summary>
+        /// <summary>Gets the view control's type name.</summary>
         public string ViewControlTypeName { get; private set; }
     }
 }

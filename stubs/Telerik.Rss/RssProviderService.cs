@@ -1,42 +1,38 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
+using System;
 using System.Collections.Generic;
+using System.Configuration;
+using Telerik.Cms.Configuration;
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// The registry of RSS feed providers, by name. A later registration under a name replaces the earlier one.
-    /// </summary>
+    /// <summary>The feed providers by name; those of the host's "rssProviders" are created (and register themselves) on first use.</summary>
     public static class RssProviderService
     {
-        private static readonly object syncRoot = new object();
         private static readonly Dictionary<string, IRssFeedProvider> providers = new Dictionary<string, IRssFeedProvider>();
 
-        /// <summary>
-        /// Registers a feed provider under a name.
-        /// </summary>
-        /// <param name="name">The name.</param>
-        /// <param name="provider">The provider.</param>
-        public static void Register(string name, IRssFeedProvider provider)
+        /// <summary>Creates the configured providers.</summary>
+        static RssProviderService()
         {
-            lock (RssProviderService.syncRoot)
+            foreach (ProviderSettings settings in HostSection.Current.RssProviders)
             {
-                RssProviderService.providers[name] = provider;
+                ((RssProviderBase)Activator.CreateInstance(Type.GetType(settings.Type, true))).Initialize(settings.Name, settings.Parameters);
             }
         }
 
-        /// <summary>
-        /// Gets the feed provider registered under a name.
-        /// </summary>
-        /// <param name="name">The name.</param>
-        /// <returns>The provider, or null when none is registered under that name.</returns>
-        public static IRssFeedProvider GetProvider(string name)
+        /// <summary>Gets the providers by name.</summary>
+        public static IDictionary<string, IRssFeedProvider> Providers
         {
-            lock (RssProviderService.syncRoot)
+            get { return RssProviderService.providers; }
+        }
+
+        /// <summary>Registers a provider under a name, replacing an earlier one.</summary>
+        public static void Register(string name, IRssFeedProvider provider)
+        {
+            lock (RssProviderService.providers)
             {
-                IRssFeedProvider provider;
-                RssProviderService.providers.TryGetValue(name, out provider);
-                return provider;
+                RssProviderService.providers[name] = provider;
             }
         }
     }

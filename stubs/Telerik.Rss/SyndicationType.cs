@@ -2,24 +2,16 @@
 
 namespace Telerik.Rss
 {
-    /// <summary>
-    /// What a feed item's description carries. The declaration order is relied on by settings controls.
-    /// </summary>
+    /// <summary>What a feed item's description carries; settings controls rely on this order.</summary>
     public enum SyndicationType
     {
-        /// <summary>
-        /// The whole content.
-        /// </summary>
+        /// <summary>The whole content.</summary>
         Full,
 
-        /// <summary>
-        /// A summary of the content.
-        /// </summary>
+        /// <summary>A summary.</summary>
         Summary,
 
-        /// <summary>
-        /// The title only.
-        /// </summary>
+        /// <summary>The title.</summary>
         TitleOnly
     }
 }

@@ -40,8 +40,8 @@ namespace Telerik.News.WebControls.Admin
 
         private NewsManager newsManager;
         /// <summary>
-        /// Built lazily for ProviderName and then kept, so a later change of provider does not
-        /// reach this manager.
+        /// Built lazily for ProviderName and kept until Refresh, which a change of provider calls,
+        /// drops it.
         /// </summary>
         public virtual NewsManager NewsManager
         {
@@ -163,7 +163,7 @@ namespace Telerik.News.WebControls.Admin
         {
             base.Refresh();
             // The cached manager is dropped along with the base state after a refresh.
-            manager = null;
+            newsManager = null;
         }
     }
 }

@@ -440,9 +440,8 @@ namespace Telerik.News.WebControls.Rss
             string param = (string)e.CommandArgument;
             PropertyDescriptor prop = Properties.Find(param, false);
 
-            // The converter receives the whole control, not the property value, to produce the
-            // current value passed to the dialog.
-            object value = prop.Converter.ConvertToInvariantString(this);
+            // The dialog starts from the property's current value.
+            object value = prop.Converter.ConvertToInvariantString(prop.GetValue(this));
             editorDialog.Show(param, e.CommandName, value, this);
         }
 

@@ -6,6 +6,7 @@
 <p>Expiration date <telerik:RadDatePicker ID="Expiration_Date" runat="server" /></p>
 <p>Thumbnail <asp:TextBox ID="Thumbnail" runat="server" /></p>
 <p>Category <asp:TextBox ID="Category" runat="server" /></p>
+<p>Tags <asp:TextBox ID="Tags" runat="server" /></p>
 <p>Content <asp:TextBox ID="Content" runat="server" TextMode="MultiLine" /></p>
 <asp:Button ID="Save" runat="server" Text="Save" />
 <asp:HyperLink ID="PreviewLink" runat="server" Text="Preview" />

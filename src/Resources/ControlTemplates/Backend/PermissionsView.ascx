@@ -1,0 +1,2 @@
+<%@ Control LinePragmas="false" %>
+<p>Rights granted: <asp:Literal ID="Rights" runat="server" /></p>

@@ -1,0 +1,2 @@
+<%@ Control LinePragmas="false" %>
+<asp:PlaceHolder ID="Tags" runat="server" />
