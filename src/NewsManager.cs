@@ -197,12 +197,14 @@ namespace Telerik.News
                 {
                     // The provider count is only an initial capacity. The entries come from
                     // contentSettings keys.
-                    securityRoots = new Dictionary<string, ISecured>(ContentManager.Providers.Count);
+                    Dictionary<string, ISecured> roots = new Dictionary<string, ISecured>(ContentManager.Providers.Count);
                     foreach (string key in NewsManager.contentSettings.Keys)
                     {
                         // Each configured provider name must exist in ContentManager.Providers.
-                        securityRoots.Add(key, ContentManager.Providers[key].Permissions);
+                        roots.Add(key, ContentManager.Providers[key].Permissions);
                     }
+                    // Set only once filled, so a concurrent first request never adds to it.
+                    securityRoots = roots;
                 }
 
                 return securityRoots;

@@ -29,6 +29,9 @@ namespace Telerik.News.Tests
             Assert.Contains("categories , count 10,", page);
             page = Post("list=News", page, "NewsCount", "5", "SingleNewsPage", "~/One.aspx", "picker", "Select");
             Assert.Contains("count 5, single news page ~/One.aspx", page);
+            Assert.Matches("value=\"~/One.aspx\" name=\"[^\"]*\\$value\"", page);
+            page = Post("list=News", page, "\\$value", "~/Two.aspx", "\\$ok", "OK");
+            Assert.Contains("single news page ~/Two.aspx", page);
             Assert.Contains("Edit news", page);
             Assert.DoesNotContain("Edit news", Post("list=Internal_News", null));
         }

@@ -9,13 +9,17 @@ namespace Telerik.News.Tests
     /// </summary>
     public class SearchTests
     {
-        /// <summary>Saves the settings with the given news page, then indexes.</summary>
-        private static Answer SaveAndIndex(string newsPage)
+        /// <summary>Posts the search admin page back with the given fields: the page's own by name, the settings control's by ID.</summary>
+        private static Answer Post(Answer previous, params string[] fields)
         {
-            Answer form = Site.Instance.Get("Search.aspx", string.Empty, "admin");
-            Answer saved = Site.Instance.Get("Search.aspx", string.Empty, "admin", form.Body,
-                BackOfficeTests.Field(form.Body, "singleNewsUrl"), newsPage, "SaveButton", "Save");
-            return Site.Instance.Get("Search.aspx", string.Empty, "admin", saved.Body, "IndexButton", "Index");
+            for (int i = 0; i < fields.Length; i += 2)
+            {
+                if (!previous.Body.Contains("name=\"" + fields[i] + "\""))
+                {
+                    fields[i] = BackOfficeTests.Field(previous.Body, fields[i]);
+                }
+            }
+            return Site.Instance.Get("Search.aspx", string.Empty, "admin", previous.Body, fields);
         }
 
         [Fact]
@@ -24,16 +28,21 @@ namespace Telerik.News.Tests
             string title = "Indexed " + Guid.NewGuid().ToString("N");
             BackOfficeTests.Create(title, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
 
-            Answer indexed = SaveAndIndex("~/Default.aspx");
-            Assert.Contains("News page: ~/Default.aspx", indexed.Body);
+            Answer dialog = Post(Site.Instance.Get("Search.aspx", string.Empty, "admin"), "selectSingleNewsUrl", "Select");
+            Answer chosen = Post(dialog, "value", "7;~/Default.aspx", "ok", "OK");
+            Assert.Contains("value=\"~/Default.aspx\"", chosen.Body);
+            Answer saved = Post(chosen, "singleNewsUrl", "~/Default.aspx", "SaveButton", "Save");
+            Assert.Contains("News page: ~/Default.aspx", saved.Body);
+            Answer indexed = Post(saved, "IndexButton", "Index");
             Assert.Matches(Regex.Escape(title) + @": ~/Default\?NewsItem=[0-9a-f-]{36}&amp;NewsProv=News<", indexed.Body);
         }
 
         [Fact]
         public void MissingNewsPageIsRefused()
         {
-            Answer indexed = SaveAndIndex(string.Empty);
-            Assert.Contains("News page: Not set", indexed.Body);
+            Answer saved = Post(Site.Instance.Get("Search.aspx", string.Empty, "admin"), "singleNewsUrl", string.Empty, "SaveButton", "Save");
+            Assert.Contains("News page: Not set", saved.Body);
+            Answer indexed = Post(saved, "IndexButton", "Index");
             Assert.Contains("Error: ", indexed.Body);
             Assert.DoesNotContain("NewsItem=", indexed.Body);
         }

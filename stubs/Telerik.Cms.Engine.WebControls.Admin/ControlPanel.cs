@@ -1,10 +1,16 @@
 // Plain stand-in for the content management host that loads the news module; not the host itself.
 
 using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Telerik.Cms.Engine.Security;
 using Telerik.Cms.Web.UI;
+using Telerik.Security.Permissions;
+using Telerik.Web.UI;
 
 namespace Telerik.Cms.Engine.WebControls.Admin
 {
@@ -27,6 +33,9 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// The id of the content item the panel works on, or <see cref="Guid.Empty"/>.
         /// </summary>
         protected Guid itemId;
+
+        /// <summary>The provider and mode the view was built for.</summary>
+        private string shown;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="ControlPanel"/> class.
@@ -126,8 +135,14 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <returns>The permission.</returns>
         protected abstract GlobalPermission GetPermission(IContent contentOwner, int requestRights);
 
+        /// <summary>Renders the panel as a div.</summary>
+        protected override HtmlTextWriterTag TagKey
+        {
+            get { return HtmlTextWriterTag.Div; }
+        }
+
         /// <summary>
-        /// Adds the command panels.
+        /// Adds the command panels, then the view of the mode for the provider.
         /// </summary>
         protected override void CreateChildControls()
         {
@@ -145,6 +160,107 @@ namespace Telerik.Cms.Engine.WebControls.Admin
                     this.Controls.Add(control);
                 }
             }
+
+            this.shown = this.ProviderName + this.Mode;
+            if (this.ProviderName != null)
+            {
+                this.Controls.Add(this.CreateView());
+            }
+        }
+
+        /// <summary>Builds the panel again when a command changed its provider or mode.</summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            if (this.shown != this.ProviderName + this.Mode)
+            {
+                this.RecreateChildControls();
+            }
+        }
+
+        /// <summary>Renders the title, then the command panels and the view.</summary>
+        protected override void RenderContents(HtmlTextWriter writer)
+        {
+            writer.Write("<h1>" + HttpUtility.HtmlEncode(this.Title) + "</h1>");
+            base.RenderContents(writer);
+        }
+
+        /// <summary>Creates the view of the mode; rights are checked through the panel's GetPermission and GetPermissions.</summary>
+        private Control CreateView()
+        {
+            ContentProviderBase provider = ContentManager.Providers[this.ProviderName];
+            IList items = provider.GetContent(0, 0, null, null);
+            GenericContainer view = new GenericContainer();
+            void Add(string text) => view.Controls.Add(new LiteralControl("<p>" + HttpUtility.HtmlEncode(text) + "</p>"));
+            view.Controls.Add(new LiteralControl("<h2>" + this.Mode + "</h2>"));
+            if (!this.GetPermission().CheckDemand())
+            {
+                Add("You may not view this provider.");
+            }
+            else if (this.Mode == ControlPanelMode.Edit)
+            {
+                foreach (IMetaInfo field in provider.MetaKeys.Values)
+                {
+                    Add(field.Key);
+                    view.Controls.Add(field.ValueType == MetaValueTypes.DateTime ? (Control)new RadDatePicker { ID = field.Key } : new TextBox { ID = field.Key });
+                }
+
+                Add("Content");
+                view.Controls.Add(new TextBox { ID = "Content", TextMode = TextBoxMode.MultiLine });
+                HiddenField id = new HiddenField { ID = "Item", Value = this.itemId.ToString() };
+                Button save = new Button { ID = "Save", Text = "Save" };
+                save.Click += delegate
+                {
+                    ContentItem item = (ContentItem)provider.GetContent(new Guid(id.Value));
+                    this.GetPermission(item, CrudRights.Modify).Demand();
+                    ContentForm.Read(view, item);
+                    provider.SaveContent(item);
+                    this.Mode = ControlPanelMode.Content;
+                };
+                view.Controls.Add(id);
+                view.Controls.Add(save);
+                if (provider.GetContent(this.itemId) is ContentItem edited)
+                {
+                    ContentForm.Show(view, edited);
+                }
+            }
+            else if (this.Mode == ControlPanelMode.Permissions)
+            {
+                foreach (FieldInfo right in typeof(CrudRights).GetFields())
+                {
+                    Add(right.Name + (new GlobalPermission(this.GetPermissions(), (int)right.GetValue(null)).CheckDemand() ? ": granted" : ": not granted"));
+                }
+            }
+            else if (this.Mode == ControlPanelMode.Categories)
+            {
+                foreach (ICategory category in provider.GetCategories())
+                {
+                    Add(category.CategoryName);
+                }
+            }
+            else if (this.Mode == ControlPanelMode.Tags)
+            {
+                foreach (string tag in items.Cast<ContentItem>().SelectMany(item => item.Tags).Distinct())
+                {
+                    Add(tag);
+                }
+            }
+            else if (this.Mode == ControlPanelMode.Comments)
+            {
+                foreach (Comment comment in provider.GetComments(Guid.Empty))
+                {
+                    Add(comment.Author + ": " + comment.Text);
+                }
+            }
+            else
+            {
+                view.Controls.Add(ContentForm.Table(provider, items, new string[] { "Owner", "Modified", string.Empty }, item => new object[]
+                {
+                    item.Owner, item.DateModified, ContentForm.Link("Edit", this.Page.Request.Path + "?provider=" + HttpUtility.UrlEncode(this.ProviderName) + "&Id=" + item.ID)
+                }));
+            }
+
+            return view;
         }
     }
 }

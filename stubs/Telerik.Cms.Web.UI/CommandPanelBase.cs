@@ -34,5 +34,12 @@ namespace Telerik.Cms.Web.UI
         {
             get { return this.controlPanel; }
         }
+
+        /// <summary>Creates the commands on load, so the control panel knows its provider before it builds its view.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            this.EnsureChildControls();
+        }
     }
 }

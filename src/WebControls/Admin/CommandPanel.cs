@@ -277,6 +277,7 @@ namespace Telerik.News.WebControls.Admin
             this.providerName = ((ListControl)sender).SelectedValue;
             ControlPanel panel = (ControlPanel)this.ControlPanel;
             panel.ProviderName = providerName;
+            this.itemTemplate = null;
             this.RecreateChildControls();
         }
 

@@ -250,7 +250,7 @@ namespace Telerik.News.WebControls.Search
             string propName = (string)e.CommandArgument;
             PropertyDescriptor property = properties.Find(propName, false);
 
-            object typeValue = property.Converter.ConvertToInvariantString(this);
+            object typeValue = property.Converter.ConvertToInvariantString(property.GetValue(this));
             this.editorDialog.Show(propName, e.CommandName, typeValue, this);
         }
 
