@@ -4,7 +4,7 @@
 <head><title>News</title></head>
 <body>
 <form runat="server">
-    <p><a href="Default.aspx">All news</a> | <a href="Modules.aspx?module=News">Back office</a></p>
+    <p><a href="<%= ResolveUrl("~/Default.aspx") %>">All news</a> | <a href="<%= ResolveUrl("~/Modules.aspx?module=News") %>">Back office</a></p>
     <news:NewsView ID="News" AllowComments="true" runat="server" />
     <h2>Archive</h2>
     <news:NewsArchive ID="Archive" runat="server" />
