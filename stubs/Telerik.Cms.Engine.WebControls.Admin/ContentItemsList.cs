@@ -68,6 +68,16 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         protected abstract bool CheckPermission(int right);
 
         /// <summary>
+        /// Shows the "NewItem" link only with the Create right, whatever state a postback restored.
+        /// </summary>
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            this.EnsureChildControls();
+            this.Container.GetControl<HyperLink>("NewItem", true).Visible = this.CheckPermission(CrudRights.Create);
+        }
+
+        /// <summary>
         /// Fills the layout template.
         /// </summary>
         protected override void CreateChildControls()
@@ -75,7 +85,6 @@ namespace Telerik.Cms.Engine.WebControls.Admin
             base.CreateChildControls();
             HyperLink newItem = this.Container.GetControl<HyperLink>("NewItem", true);
             newItem.NavigateUrl = this.GetNewItemCommand();
-            newItem.Visible = this.CheckPermission(CrudRights.Create);
             string Url(string pattern, Guid id) => pattern.Replace("{#ID#}", id.ToString()).Replace(HttpUtility.UrlEncode("{#ID#}"), id.ToString());
             string[] filter = (this.ViewParameter ?? string.Empty).Split(new char[] { '=' }, 2);
             IEnumerable<ContentItem> items = this.Manager.GetContent().Cast<ContentItem>().Where(i => filter.Length < 2
