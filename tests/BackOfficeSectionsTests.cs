@@ -50,6 +50,10 @@ namespace Telerik.News.Tests
             Assert.DoesNotContain("Tagged " + id, corporate.Body);
             Assert.DoesNotContain(">Comments<", corporate.Body);
             Assert.DoesNotContain("workflow", Open(Link(corporate.Body, "Permissions")).Body);
+            Answer switched = Site.Instance.Get("Modules.aspx", "module=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News");
+            Answer back = Site.Instance.Get("Modules.aspx", "module=News", "admin", switched.Body, Field(switched.Body, "providersList"), "News");
+            Assert.Contains("Tagged " + id, back.Body);
+            Assert.Contains("Create a news item", back.Body);
         }
     }
 
