@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Text.RegularExpressions;
 using Telerik.Cms.Engine;
 using Telerik.News.WebControls.Admin;
@@ -46,14 +47,23 @@ namespace Telerik.News.Tests
             Assert.Contains("The comment was saved.", Open(saved.Location).Body);
             Assert.Contains("Edited " + id, Open(Link(edit.Body, "Cancel")).Body);
 
-            Answer corporate = Site.Instance.Get("Modules.aspx", "module=News&provider=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News");
+            Answer corporate = Open(Site.Instance.Get("Modules.aspx", "module=News&provider=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News").Location);
             Assert.DoesNotContain("Tagged " + id, corporate.Body);
             Assert.DoesNotContain(">Comments<", corporate.Body);
             Assert.DoesNotContain("workflow", Open(Link(corporate.Body, "Permissions")).Body);
-            Answer switched = Site.Instance.Get("Modules.aspx", "module=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News");
-            Answer back = Site.Instance.Get("Modules.aspx", "module=News", "admin", switched.Body, Field(switched.Body, "providersList"), "News");
+            string switched = Site.Instance.Get("Modules.aspx", "module=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News").Location;
+            Answer back = Open(Site.Instance.Get("Modules.aspx", switched.Split('?')[1], "admin", Open(switched).Body, Field(list.Body, "providersList"), "News").Location);
             Assert.Contains("Tagged " + id, back.Body);
             Assert.Contains("Create a news item", back.Body);
+
+            // The next postback, sent where the page's form posts, acts on the chosen provider in the open view.
+            Answer chosen = Site.Instance.Get("Modules.aspx", Link(list.Body, "Categories").Split('?')[1], "admin", categories.Body, Field(categories.Body, "providersList"), "Corporate_News");
+            chosen = chosen.Location != null ? Open(chosen.Location) : chosen;
+            string action = WebUtility.HtmlDecode(Regex.Match(chosen.Body, "<form[^>]*action=\"[^\"?]*\\?([^\"]*)\"").Groups[1].Value);
+            Answer board = Site.Instance.Get("Modules.aspx", action, "admin", chosen.Body, Field(chosen.Body, "providersList"), "Corporate_News",
+                Field(chosen.Body, "Name"), "Board" + id, Field(chosen.Body, "Add"), "Add");
+            Assert.Contains("Board" + id, Open(board.Location).Body);
+            Assert.DoesNotContain("Board" + id, Open(Link(list.Body, "Categories")).Body);
         }
     }
 

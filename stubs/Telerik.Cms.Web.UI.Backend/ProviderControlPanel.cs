@@ -2,6 +2,7 @@
 
 using System;
 using System.Linq;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Telerik.Cms.Engine.WebControls.Admin;
@@ -86,8 +87,9 @@ namespace Telerik.Cms.Web.UI.Backend
         }
 
         /// <summary>
-        /// Adds the provider selector ("providersList") and the menu of the views, each linking to its view command,
-        /// before the selected view. Choosing a provider refreshes the panel, which then shows that provider.
+        /// Adds the heading (<see cref="Title"/>), the menu of the views, each linking to its view command, and the
+        /// provider selector ("providersList", captioned <see cref="ProviderSelectorPanelTitle"/>) before the selected
+        /// view. Choosing a provider refreshes the panel and moves the browser to the open view for that provider.
         /// </summary>
         protected override void CreateChildControls()
         {
@@ -97,11 +99,13 @@ namespace Telerik.Cms.Web.UI.Backend
             providers.SelectedValue = this.ProviderName;
             providers.SelectedIndexChanged += delegate
             {
+                string view = this.SelectedView.ViewType.Name;
                 this.Refresh();
-                this.providerName = providers.SelectedValue;
-                this.Context.Items[ViewCommand.ProviderKey] = this.providerName;
+                this.Context.Items[ViewCommand.ProviderKey] = providers.SelectedValue;
+                this.Context.Response.Redirect(ViewCommand.Build(ViewCommand.PathOf(this).Concat(new string[] { view }), null));
             };
             this.Controls.AddAt(0, providers);
+            this.Controls.AddAt(0, new Label { Text = HttpUtility.HtmlEncode(this.ProviderSelectorPanelTitle) + " ", AssociatedControlID = providers.ID });
             if (this.AutoGenerateViewCommands)
             {
                 BulletedList menu = new BulletedList();
@@ -113,6 +117,8 @@ namespace Telerik.Cms.Web.UI.Backend
 
                 this.Controls.AddAt(0, menu);
             }
+
+            this.Controls.AddAt(0, new LiteralControl("<h2>" + HttpUtility.HtmlEncode(this.Title) + "</h2>"));
         }
 
         /// <summary>
