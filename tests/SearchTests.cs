@@ -29,7 +29,7 @@ namespace Telerik.News.Tests
             BackOfficeTests.Create(title, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
 
             Answer dialog = Post(Site.Instance.Get("Search.aspx", string.Empty, "admin"), "selectSingleNewsUrl", "Select");
-            Answer chosen = Post(dialog, "value", "7;~/Default.aspx", "ok", "OK");
+            Answer chosen = Post(dialog, "pages", "~/Default.aspx", "ok", "OK");
             Assert.Contains("value=\"~/Default.aspx\"", chosen.Body);
             Answer saved = Post(chosen, "singleNewsUrl", "~/Default.aspx", "SaveButton", "Save");
             Assert.Contains("News page: ~/Default.aspx", saved.Body);
