@@ -54,6 +54,16 @@ namespace Telerik.News.Tests
 
             string feed = Regex.Match(feeds[1], "Rss.aspx\\?feed=\\d+").Value;
             Assert.Contains("<item><title>No news so far</title>", site.Get("Rss.aspx", feed.Substring(9), null).Body);
+
+            // Edited again, a feed shows the categories of its own provider, its chosen one checked.
+            string category = "h15" + Guid.NewGuid().ToString("N");
+            site.AddCategory("Corporate_News", category);
+            form = site.Get("Rss.aspx", string.Empty, "admin", form, "rss$ctl02$newsProvider", "Corporate_News").Body;
+            string box = Regex.Match(form, "name=\"([^\"]*)\"[^>]*><label for=\"[^\"]*\">" + category + "<").Groups[1].Value;
+            site.Get("Rss.aspx", string.Empty, "admin", form, "rss$ctl02$newsProvider", "Corporate_News", "rss$ctl02$news", "chooseCategories", box, category, "SaveButton", "Save");
+
+            string edit = Regex.Match(site.Get("Rss.aspx", string.Empty, "admin").Body, "News: " + category + "[\\s\\S]*?Rss.aspx\\?(edit=\\d+)").Groups[1].Value;
+            Assert.Matches("checked=\"checked\"[^>]*><label for=\"[^\"]*\">" + category + "<", site.Get("Rss.aspx", edit, "admin").Body);
         }
 
         [Fact]

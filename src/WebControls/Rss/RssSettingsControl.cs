@@ -89,15 +89,15 @@ namespace Telerik.News.WebControls.Rss
         }
 
         /// <summary>
-        /// The manager is cached for the current provider; ProviderName_SelectedIndexChanged
-        /// replaces it when the selection changes.
+        /// The manager is cached for the current provider, or the one the list shows while none is
+        /// set; ProviderName_SelectedIndexChanged replaces it when the selection changes.
         /// </summary>
         private NewsManager Manager
         {
             get
             {
                 if (manager == null)
-                    manager = new NewsManager(ProviderName);
+                    manager = new NewsManager(string.IsNullOrEmpty(ProviderName) ? ProviderNameList.SelectedValue : ProviderName);
                 return manager;
 
             }
@@ -350,10 +350,11 @@ namespace Telerik.News.WebControls.Rss
                 }
 
                 this.SyndicationType.SelectedValue = this.settings["SyndicationType"];
-                // ProviderName is set before the manager is first used, but FillCategoryList has
-                // already run above, so the categories shown come from the provider that was
-                // current then.
+                // The category list is filled again for the saved provider, so the saved categories
+                // below are matched against that provider's categories.
                 this.ProviderNameList.SelectedValue = this.ProviderName = this.settings["ProviderName"];
+                this.manager = new NewsManager(this.ProviderName);
+                FillCategoryList();
                 this.SingleNewsUrlText.Text = this.settings["ItemUrl"];
                 this.ItemsCount.Text = this.settings["ItemCount"];
                 string catsStr = this.settings["FilterExpr"];
