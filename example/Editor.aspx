@@ -31,7 +31,12 @@
     }
 </script>
 <html>
-<head><title>Page editor</title></head>
+<head><title>Page editor</title>
+<script type="text/javascript">
+    // The page editor's control manager, which the designer calls: Refresh drops the designer's unsaved changes.
+    var controlManager = { Refresh: function () { document.forms[0].reset(); } };
+</script>
+</head>
 <body>
 <form runat="server">
     <asp:PlaceHolder ID="Designed" runat="server" />

@@ -103,7 +103,7 @@
             {
                 foreach (PersonalizationRecentItem item in ((IPersonalizationRecentItemProvider)module).GetRecentItems(10))
                 {
-                    this.Recent.Controls.Add(new LiteralControl("<li>" + Server.HtmlEncode(item.Title) + ", " + item.LastModified + "</li>"));
+                    this.Recent.Controls.Add(new LiteralControl("<li><a href=\"" + Server.HtmlEncode(this.ResolveUrl(item.Url)) + "\">" + Server.HtmlEncode(item.Title) + "</a>, " + item.LastModified + "</li>"));
                 }
             }
         }

@@ -19,7 +19,7 @@ namespace Telerik.News.Tests
         public void SectionsWorkAndFollowTheChosenProvider()
         {
             string id = Guid.NewGuid().ToString("N");
-            Answer list = Open("/Modules.aspx?module=News&provider=News");
+            Answer list = Open("/Modules.aspx?module=News&DataProvider=News");
             string newForm = Link(list.Body, "Create a news item");
             Answer form = Open(newForm);
             string item = Regex.Match(Site.Instance.Get("Modules.aspx", newForm.Split('?')[1], "admin", form.Body, Field(form.Body, "Title"), "Tagged " + id,
@@ -47,7 +47,7 @@ namespace Telerik.News.Tests
             Assert.Contains("The comment was saved.", Open(saved.Location).Body);
             Assert.Contains("Edited " + id, Open(Link(edit.Body, "Cancel")).Body);
 
-            Answer corporate = Open(Site.Instance.Get("Modules.aspx", "module=News&provider=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News").Location);
+            Answer corporate = Open(Site.Instance.Get("Modules.aspx", "module=News&DataProvider=News", "admin", list.Body, Field(list.Body, "providersList"), "Corporate_News").Location);
             Assert.DoesNotContain("Tagged " + id, corporate.Body);
             Assert.DoesNotContain(">Comments<", corporate.Body);
             Assert.DoesNotContain("workflow", Open(Link(corporate.Body, "Permissions")).Body);

@@ -55,7 +55,7 @@ namespace Telerik.News.Tests
             Answer list = Site.Instance.Get("Modules.aspx", "module=News", "admin");
             Assert.Contains("<h1>News</h1>", list.Body);
             Assert.Contains("Categories", list.Body);
-            Assert.DoesNotContain("Create a news item", Site.Instance.Get("Modules.aspx", "module=News&provider=Corporate_News", "admin").Body);
+            Assert.DoesNotContain("Create a news item", Site.Instance.Get("Modules.aspx", "module=News&DataProvider=Corporate_News", "admin").Body);
 
             Answer form = Open(Link(list.Body, "Create a news item"));
             Assert.Contains(DateTime.Now.ToString("yyyy-MM-dd"), form.Body);

@@ -33,7 +33,7 @@ namespace Telerik.News.Tests
             SaveNewsItem(user, "Personal second");
             page = Site.Instance.Get("Personal.aspx", string.Empty, user).Body;
             Assert.Matches("Personal second</td><td>Corporate_News</td>[\\s\\S]*Personal first</td><td>News</td>", page);
-            Assert.Matches("<ul><li>Personal second \\(Corporate_News\\), [^<]*</li><li>Personal first \\(News\\), [^<]*</li></ul>", page);
+            Assert.Matches("<ul><li><a [^>]*>Personal second \\(Corporate_News\\)</a>, [^<]*</li><li><a [^>]*>Personal first \\(News\\)</a>, [^<]*</li></ul>", page);
 
             page = Site.Instance.Get("Personal.aspx", string.Empty, user, page, "showLastModifiedNews", "on", "modifiedNewsRowPerPage", "1", "SaveDashboardButton", "Save").Body;
             Assert.Equal(2, Regex.Matches(page, "<tr>").Count);

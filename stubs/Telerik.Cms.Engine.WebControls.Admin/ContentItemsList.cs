@@ -14,7 +14,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
     /// <summary>
     /// The back-office list of the content items of a provider: the template's "Items" gets the table of the
     /// items with their edit and preview links, its "NewItem" link shows only with the Create right. An argument
-    /// "Field=value" ("Tags=tag" for a tag) lists only the items whose field has that value.
+    /// "Field=value" ("Tags=tag" for a tag) lists only the items whose field has that value; an item's id, with no
+    /// view named, opens the item's edit link.
     /// </summary>
     /// <typeparam name="T">The type of the items view that shows this view.</typeparam>
     public abstract class ContentItemsList<T> : ViewModeControl<T>
@@ -86,6 +87,12 @@ namespace Telerik.Cms.Engine.WebControls.Admin
             HyperLink newItem = this.Container.GetControl<HyperLink>("NewItem", true);
             newItem.NavigateUrl = this.GetNewItemCommand();
             string Url(string pattern, Guid id) => pattern.Replace("{#ID#}", id.ToString()).Replace(HttpUtility.UrlEncode("{#ID#}"), id.ToString());
+            Guid requested;
+            if (ViewCommand.Query(this.Context, ViewCommand.ViewKey) == null && Guid.TryParse(this.ViewParameter, out requested) && this.Manager.Provider.GetContent(requested) != null)
+            {
+                this.Context.Response.Redirect(Url(this.ItemEditUrl, requested));
+            }
+
             string[] filter = (this.ViewParameter ?? string.Empty).Split(new char[] { '=' }, 2);
             IEnumerable<ContentItem> items = this.Manager.GetContent().Cast<ContentItem>().Where(i => filter.Length < 2
                 || (filter[0] == "Tags" ? i.Tags.Contains(filter[1]) : filter[1] == Convert.ToString(i.GetMetaData(filter[0]), CultureInfo.InvariantCulture)));

@@ -2,6 +2,7 @@
 
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.UI;
@@ -55,8 +56,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
     /// <remarks>
     /// "view" is the path of type names from the root panel down to the view to show; each view control on it shows
     /// the view named at its own position, or its first view. "param" is the argument of the view named last (an
-    /// item id or a filter), "message" a text for it to show, "provider" the provider chosen in the request (a request
-    /// item) or before it.
+    /// item id or a filter), "message" a text for it to show, "DataProvider" the provider chosen in the request (a
+    /// request item) or before it.
     /// </remarks>
     internal static class ViewCommand
     {
@@ -69,8 +70,8 @@ namespace Telerik.Cms.Engine.WebControls.Admin
         /// <summary>The query key of the view's message.</summary>
         internal const string MessageKey = "message";
 
-        /// <summary>The query key (and request item) of the chosen provider.</summary>
-        internal const string ProviderKey = "provider";
+        /// <summary>The query key (and request item) of the chosen provider, the module's name for it.</summary>
+        internal const string ProviderKey = "DataProvider";
 
         /// <summary>
         /// Builds the view command of a path of type names and an optional argument.
@@ -89,7 +90,7 @@ namespace Telerik.Cms.Engine.WebControls.Admin
             {
                 foreach (string key in context.Request.QueryString.AllKeys)
                 {
-                    if (key != null && key != ViewKey && key != ParamKey && key != MessageKey && key != ProviderKey)
+                    if (key != null && !new string[] { ViewKey, ParamKey, MessageKey, ProviderKey }.Contains(key, StringComparer.OrdinalIgnoreCase))
                     {
                         url.Append('&').Append(HttpUtility.UrlEncode(key)).Append('=').Append(HttpUtility.UrlEncode(context.Request.QueryString[key]));
                     }

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using Telerik.Cms.Engine;
 using Telerik.Cms.Engine.WebControls.Admin;
 
 namespace Telerik.Cms.Web.UI.Backend
@@ -37,7 +38,7 @@ namespace Telerik.Cms.Web.UI.Backend
         }
 
         /// <summary>
-        /// Gets the name of the provider the panel shows: the request's "provider" when it is one of
+        /// Gets the name of the provider the panel shows: the request's "DataProvider" when it is one of
         /// <see cref="GetProviderNames"/>, else <see cref="GetDefaultProviderName"/>.
         /// </summary>
         public string ProviderName
@@ -90,10 +91,26 @@ namespace Telerik.Cms.Web.UI.Backend
         /// Adds the heading (<see cref="Title"/>), the menu of the views, each linking to its view command, and the
         /// provider selector ("providersList", captioned <see cref="ProviderSelectorPanelTitle"/>) before the selected
         /// view. Choosing a provider refreshes the panel and moves the browser to the open view for that provider.
+        /// A request with the "CategoryID" of a category and no view opens that category in the categories view.
         /// </summary>
         protected override void CreateChildControls()
         {
             base.CreateChildControls();
+            string categoryId = ViewCommand.Query(this.Context, "CategoryID");
+            ViewInfo categoriesView = this.Views.FirstOrDefault(v => typeof(CategoriesView<T>).IsAssignableFrom(v.ViewType));
+            if (categoryId != null && categoriesView != null && ViewCommand.Query(this.Context, ViewCommand.ViewKey) == null)
+            {
+                foreach (string provider in this.GetProviderNames())
+                {
+                    ICategory category = ContentManager.Providers[provider].GetCategories().Cast<ICategory>().FirstOrDefault(c => c.ID.ToString() == categoryId);
+                    if (category != null)
+                    {
+                        this.Context.Items[ViewCommand.ProviderKey] = provider;
+                        this.Context.Response.Redirect(ViewCommand.Build(ViewCommand.PathOf(this).Concat(new string[] { categoriesView.ViewType.Name }), category.CategoryName));
+                    }
+                }
+            }
+
             DropDownList providers = new DropDownList { ID = "providersList", AutoPostBack = true, DataSource = this.GetProviderNames() };
             providers.DataBind();
             providers.SelectedValue = this.ProviderName;
