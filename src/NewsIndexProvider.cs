@@ -96,10 +96,10 @@ namespace Telerik.News
             //if no single item url is specified, the news page url without its extension is used.
             if (String.IsNullOrEmpty(singleItemUrl))
             {
-                // Cut at the first dot: "~/News.aspx" becomes "~/News". The result is stored back,
-                // so later items reuse the cut value unchanged.
-                int extensionIndex = this.newsPageUrl.IndexOf('.');
-                if (extensionIndex != -1)
+                // Cut at the last segment's dot: "~/News.aspx" becomes "~/News". The result is stored
+                // back, so later items reuse the cut value unchanged.
+                int extensionIndex = this.newsPageUrl.LastIndexOf('.');
+                if (extensionIndex > this.newsPageUrl.LastIndexOf('/'))
                 {
                     this.newsPageUrl = this.newsPageUrl.Substring(0, extensionIndex);
                 }
@@ -133,7 +133,7 @@ namespace Telerik.News
             // initialized.
             if (String.IsNullOrEmpty(this.newsPageUrl))
             {
-                throw new ArgumentException(String.Format("CannotCreateAbsoluteUri", this.Name));
+                throw new ArgumentException(String.Format(Messages.CannotCreateAbsoluteUri, this.Name));
             }
 
             // This runs last, after both news settings are stored.

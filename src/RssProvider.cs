@@ -58,7 +58,7 @@ namespace Telerik.News
             if (!String.IsNullOrEmpty(itemPage))
             {
                 int extensionIndex = itemPage.LastIndexOf('.');
-                if (extensionIndex > -1)
+                if (extensionIndex > itemPage.LastIndexOf('/'))
                     itemPage = itemPage.Substring(0, extensionIndex);
                 if (!itemPage.EndsWith("/"))
                     itemPage += "/";

@@ -20,7 +20,7 @@ namespace Telerik.News
         /// <summary>
         /// Fills the lookup maps at type load for each store whose cache mode is not None: All
         /// loads every item, otherwise only items published as of now, with the expiry condition
-        /// joined by Or.
+        /// joined by And.
         /// </summary>
         static UrlRewriterService()
         {
@@ -41,7 +41,7 @@ namespace Telerik.News
                     else
                     {
                         MetaSearchInfo published = new MetaSearchInfo(MetaValueTypes.DateTime, manager.PublicationDateField, DateTime.Now, SearchCondition.LessOrEqual);
-                        MetaSearchInfo notExpired = new MetaSearchInfo(MetaValueTypes.DateTime, manager.ExpirationDateField, DateTime.Now, SearchCondition.GreaterThan, JoinType.Or);
+                        MetaSearchInfo notExpired = new MetaSearchInfo(MetaValueTypes.DateTime, manager.ExpirationDateField, DateTime.Now, SearchCondition.GreaterThan, JoinType.And);
                         items = manager.Content.GetContent(new IMetaSearchInfo[] { published, notExpired });
                     }
 

@@ -2,8 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Text.RegularExpressions;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
 using Telerik.Cms.Engine;
 using Telerik.Framework.Rss;
+using Telerik.News.WebControls.Rss;
 using Telerik.Rss;
 using Xunit;
 
@@ -128,7 +132,41 @@ namespace Telerik.News.Tests
                 Assert.Equal(description.Value, channel.Items[0].Description);
             }
 
+            // A page with no extension keeps the dots of its host.
+            settings.singleItemPage = "http://127.0.0.1:8080/news";
+            Assert.StartsWith("http://127.0.0.1:8080/news/long_one", provider.GetFeed(settings).Channels[0].Items[0].Link.ToString());
             Assert.Equal("News", provider.GetChannels()[0].Title);
+        }
+
+        [Fact]
+        public void SavedFeedOfAProviderTheUserMayNoLongerViewShowsTheListedProvidersCategories()
+        {
+            // The tests' own configuration grants no View on Corporate_News.
+            string category = "h20" + Guid.NewGuid().ToString("N");
+            ContentManager.Providers["Corporate_News"].AddCategory(category);
+            RssSettingsControl control = new RssSettingsControl();
+            control.ControlTemplate = new CompiledTemplateBuilder(Template);
+            Dictionary<string, string> saved = new Dictionary<string, string>();
+            saved["ProviderName"] = "Corporate_News";
+            saved["ItemUrl"] = saved["ItemCount"] = string.Empty;
+            saved["FilterExpr"] = category;
+            saved["SyndicationType"] = "Full";
+            control.InitSettings(saved);
+
+            Assert.Null(((CheckBoxList)control.FindControl("categoriesList")).Items.FindByValue(category));
+            Assert.Equal("News", control.SaveSettings()["ProviderName"]);
+        }
+
+        /// <summary>Builds the controls that the settings control's template holds.</summary>
+        private static void Template(Control container)
+        {
+            string[] ids = { "newsProvider", "syndicationType", "singleNewsUrl", "itemsCount", "summaryLength", "selectSingleNewsUrl", "allNews", "chooseCategories", "categoriesList", "newsToChooseOptions", "summaryLengthLi", "providerNameLi" };
+            Control[] controls = { new DropDownList(), new DropDownList(), new TextBox(), new TextBox(), new TextBox(), new Button(), new RadioButton(), new RadioButton(), new CheckBoxList(), new HtmlGenericControl(), new HtmlGenericControl(), new HtmlGenericControl() };
+            for (int i = 0; i < ids.Length; i++)
+            {
+                controls[i].ID = ids[i];
+                container.Controls.Add(controls[i]);
+            }
         }
     }
 }

@@ -28,13 +28,19 @@ namespace Telerik.News.Tests
             string title = "Indexed " + Guid.NewGuid().ToString("N");
             BackOfficeTests.Create(title, DateTime.Now.AddDays(-1), DateTime.Now.AddDays(1));
 
-            Answer dialog = Post(Site.Instance.Get("Search.aspx", string.Empty, "admin"), "selectSingleNewsUrl", "Select");
+            Answer dialog = Post(Site.Instance.Get("Search.aspx", string.Empty, "admin"), "singleNewsUrl", "~/Rss.aspx", "selectSingleNewsUrl", "Select");
+            Assert.Contains("selected=\"selected\" value=\"~/Rss.aspx\"", dialog.Body);
             Answer chosen = Post(dialog, "pages", "~/Default.aspx", "ok", "OK");
             Assert.Contains("value=\"~/Default.aspx\"", chosen.Body);
             Answer saved = Post(chosen, "singleNewsUrl", "~/Default.aspx", "SaveButton", "Save");
             Assert.Contains("News page: ~/Default.aspx", saved.Body);
             Answer indexed = Post(saved, "IndexButton", "Index");
             Assert.Matches(Regex.Escape(title) + @": ~/Default\?NewsItem=[0-9a-f-]{36}&amp;NewsProv=News<", indexed.Body);
+
+            // Only the last segment's extension is cut, not the host's dots.
+            saved = Post(indexed, "singleNewsUrl", "http://127.0.0.1:8080/Default.aspx", "SaveButton", "Save");
+            indexed = Post(saved, "IndexButton", "Index");
+            Assert.Contains(title + ": http://127.0.0.1:8080/Default?NewsItem=", indexed.Body);
         }
 
         [Fact]

@@ -64,7 +64,7 @@ namespace Telerik.News.Tests
             ContentItem item = ContentManager.Providers["News"].CreateContent();
             item.SetMetaData("Title", "H8 Path");
             UrlRewriterService service = new UrlRewriterService();
-            UrlRewriterService.FormatURL(item, Format("Some/[Title].aspx"));
+            UrlRewriterService.FormatURL(item, Format("/Some/[Title].aspx"));
 
             Assert.Equal(item.ID, service.GetUrlData("//SOME/h8_Path.aspx?page=2").ID);
             Assert.Equal("ArticleID", service.GetUrlData("some/h8_path.aspx").Key);

@@ -98,7 +98,7 @@ namespace Telerik.News.Configuration
 		/// <summary>
 		/// Gets or sets the format that will be applied to the url of the news
 		/// </summary>
-		[ConfigurationProperty("urlRewriteFormat", DefaultValue = "Thumbnail", IsRequired = true)]
+		[ConfigurationProperty("urlRewriteFormat", DefaultValue = "[Publication_Date]/[Title]", IsRequired = true)]
 		public string UrlRewriteFormat
 		{
 			// The raw format string is returned. Nothing in this class applies it.
@@ -109,7 +109,7 @@ namespace Telerik.News.Configuration
 		/// <summary>
 		/// Gets or sets the formta that will be applied to the date time in the Url of the news item.
 		/// </summary>
-		[ConfigurationProperty("urlDateTimeFormat", DefaultValue = "Thumbnail", IsRequired = true)]
+		[ConfigurationProperty("urlDateTimeFormat", DefaultValue = "yyyy/MM/dd", IsRequired = true)]
 		public string UrlDateTimeFormat
 		{
 			// Returned as stored. Nothing here checks that it is a valid date-time format.
@@ -120,7 +120,7 @@ namespace Telerik.News.Configuration
 		/// <summary>
 		/// Gets the char that will replace all whitespace characters in the Url of the news item.
 		/// </summary>
-		[ConfigurationProperty("urlWhitespaceChar", DefaultValue = "Thumbnail", IsRequired = true)]
+		[ConfigurationProperty("urlWhitespaceChar", DefaultValue = "-", IsRequired = true)]
 		public string UrlWhitespaceChar
 		{
 			// Stored as a string, so nothing here limits it to one character.

@@ -176,6 +176,12 @@ namespace Telerik.News.Resources {
             }
         }
 
+        internal static string CannotCreateAbsoluteUri {
+            get {
+                return ResourceManager.GetString("CannotCreateAbsoluteUri", resourceCulture);
+            }
+        }
+
         internal static string CannotFindControl {
             get {
                 return ResourceManager.GetString("CannotFindControl", resourceCulture);

@@ -351,10 +351,14 @@ namespace Telerik.News.WebControls.Rss
 
                 this.SyndicationType.SelectedValue = this.settings["SyndicationType"];
                 // The category list is filled again for the saved provider, so the saved categories
-                // below are matched against that provider's categories.
-                this.ProviderNameList.SelectedValue = this.ProviderName = this.settings["ProviderName"];
-                this.manager = new NewsManager(this.ProviderName);
-                FillCategoryList();
+                // below are matched against that provider's categories; a provider the list does
+                // not hold, as one the user can no longer view, leaves the list's first provider.
+                if (this.ProviderNameList.Items.FindByValue(this.settings["ProviderName"]) != null)
+                {
+                    this.ProviderNameList.SelectedValue = this.ProviderName = this.settings["ProviderName"];
+                    this.manager = new NewsManager(this.ProviderName);
+                    FillCategoryList();
+                }
                 this.SingleNewsUrlText.Text = this.settings["ItemUrl"];
                 this.ItemsCount.Text = this.settings["ItemCount"];
                 string catsStr = this.settings["FilterExpr"];

@@ -231,9 +231,10 @@ namespace Telerik.News.WebControls.Search
             // or the indexer throws.
             if (this.settings != null && settings.Count > 0)
             {
-                // Assigning SelectedValue throws when the saved provider is not among the list
-                // items, for example when the user can no longer view it.
-                this.ProviderNameList.SelectedValue = this.ProviderName = settings["NewsIndexProvider"];
+                // The saved provider is selected only when the list holds it; when the user can no
+                // longer view it, the list keeps its first provider.
+                if (list.Items.FindByValue(settings["NewsIndexProvider"]) != null)
+                    this.ProviderNameList.SelectedValue = this.ProviderName = settings["NewsIndexProvider"];
                 this.SingleNewsUrlText.Text = settings["NewsPageUrl"];
             }
 
