@@ -79,8 +79,8 @@ namespace Telerik.News
     [AttributeUsage(AttributeTargets.Property)]
     internal class WebSysTemplate : EmbeddedTemplateAttribute
     {
-        public WebSysTemplate(string resourceName, string description, string defaultExtPaht, bool isFrontEnd, string lastModified)
-            : base(resourceName, description, defaultExtPaht, isFrontEnd, lastModified)
+        public WebSysTemplate(string resourceName, string description, string defaultExtPath, bool isFrontEnd, string lastModified)
+            : base(resourceName, description, defaultExtPath, isFrontEnd, lastModified)
         { }
 
         public override string Description

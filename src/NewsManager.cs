@@ -211,9 +211,9 @@ namespace Telerik.News
             }
         }
 
-        #region Permisions
+        #region Permissions
         /// <summary>
-        /// Returns the permision for the current security root.
+        /// Returns the permission for the current security root.
         /// </summary>        
         public GlobalPermissions Permissions
         {

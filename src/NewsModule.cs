@@ -160,7 +160,7 @@ namespace Telerik.News
 		}
 		#endregion
 
-		#region IPersonalizedDashbaord Members
+		#region IPersonalizedDashboard Members
 
 		/// <summary>
 		/// Gets the settings for the dashboard page defined in web module.

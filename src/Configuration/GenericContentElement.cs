@@ -107,7 +107,7 @@ namespace Telerik.News.Configuration
 		}
 
 		/// <summary>
-		/// Gets or sets the formta that will be applied to the date time in the Url of the news item.
+		/// Gets or sets the format that will be applied to the date time in the Url of the news item.
 		/// </summary>
 		[ConfigurationProperty("urlDateTimeFormat", DefaultValue = "yyyy/MM/dd", IsRequired = true)]
 		public string UrlDateTimeFormat

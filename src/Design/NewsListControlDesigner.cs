@@ -155,12 +155,12 @@ namespace Telerik.News.Design
         /// </summary>
         public override void RenderBeginTag(HtmlTextWriter writer)
         {
-            //Overetten
+            //Overridden
         }
 
         public override void RenderEndTag(HtmlTextWriter writer)
         {
-            //Overetten
+            //Overridden
         }
 
         protected override void CreateChildControls()

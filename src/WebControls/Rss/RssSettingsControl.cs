@@ -245,7 +245,7 @@ namespace Telerik.News.WebControls.Rss
         #endregion
 
         /// <summary>
-        /// This method does noting, as we don't want to change the default container
+        /// This method does nothing, as we don't want to change the default container
         /// </summary>
         /// <param name="writer">The writer.</param>
         public override void RenderBeginTag(HtmlTextWriter writer)
@@ -253,7 +253,7 @@ namespace Telerik.News.WebControls.Rss
         }
 
         /// <summary>
-        /// This method does noting, as we don't want to change the default container
+        /// This method does nothing, as we don't want to change the default container
         /// </summary>
         /// <param name="writer">The writer.</param>
         public override void RenderEndTag(HtmlTextWriter writer)
