@@ -188,7 +188,7 @@ namespace Telerik.News
 		{
 			get
 			{
-				using (CodeBenchmark cb = CodeBenchmark.Start())
+				using (CodeBenchmark.Start())
 				{
 					IList<IPersonalizedDashboardItem> result = new List<IPersonalizedDashboardItem>();
 					// The panel is shown only when the user has View rights and the stored global
@@ -253,7 +253,7 @@ namespace Telerik.News
 		/// <param name="count">The specified item count.</param>
 		public IList<PersonalizationRecentItem> GetRecentItems(string userName, int count)
 		{
-			using (CodeBenchmark cb = CodeBenchmark.Start())
+			using (CodeBenchmark.Start())
 			{
 				List<PersonalizationRecentItem> result = new List<PersonalizationRecentItem>();
 				if (HasRecentNewsPermission)
@@ -321,7 +321,7 @@ namespace Telerik.News
 		{
 			get
 			{
-				return Telerik.Cms.Web.UI.Util.CheckPermissions((IModule)this, CrudRights.View);
+				return Telerik.Cms.Web.UI.Util.CheckPermissions(this, CrudRights.View);
 			}
 		}
 		/// <summary>

@@ -137,17 +137,15 @@ namespace Telerik.News
         /// </summary>
         private string CreatePostSummary(string description)
         {
-            string summary = description;
             string plainText = StripHtml(description);
             if (plainText.Length > 250)
-                return summary.Substring(0, 250);
-            return summary;
+                return description.Substring(0, 250);
+            return description;
         }
 
         private string StripHtml(string description)
         {
-            string plainText = Regex.Replace(description, "<(.|\\n)*?>", String.Empty);
-            return plainText;
+            return Regex.Replace(description, "<(.|\\n)*?>", String.Empty);
         }
 
         /// <summary>

@@ -119,7 +119,7 @@ namespace Telerik.News.Design
 
         protected virtual GridView CategoriesList
         {
-            get { return this.Container.GetControl<GridView>("categoriesList", true); ; }
+            get { return this.Container.GetControl<GridView>("categoriesList", true); }
         }
 
         protected virtual IButtonControl Edit
@@ -340,13 +340,7 @@ namespace Telerik.News.Design
 
         private bool IsEmptyString(String s)
         {
-            bool result = false;
-            if (String.IsNullOrEmpty(s))
-            {
-                result = true;
-            }
-
-            return result;
+            return String.IsNullOrEmpty(s);
         }
         private void ClearSelectedCategories()
         {

@@ -293,11 +293,10 @@ namespace Telerik.News.WebControls
 
         private string GetItemUrl(string val, bool resolveAsAbsoluteUrl)
         {
-            string str = string.Empty;
             // App-relative paths such as "~/img/a.png" are resolved against the application root.
             if (val.StartsWith("~/"))
             {
-                str = ResolveUrl(val);
+                return ResolveUrl(val);
             }
             else if (val.StartsWith("["))
             {
@@ -335,9 +334,8 @@ namespace Telerik.News.WebControls
             else
             {
                 // Any other value, such as an absolute URL, is used unchanged.
-                return val.ToString();
+                return val;
             }
-            return str;
         }
 
         private void EnsureFilter()

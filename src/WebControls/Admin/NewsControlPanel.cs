@@ -121,9 +121,7 @@ namespace Telerik.News.WebControls.Admin
             }
             else
             {
-                // This list is never filled; the loop returns on the first viewable provider.
-                List<string> provNames = new List<string>(
-                    ConfigHelper.Handler.GenericContentProviders.Count);
+                // The loop returns on the first viewable provider.
                 foreach (GenericContentElement item in ConfigHelper.Handler.GenericContentProviders)
                 {
                     per = new GlobalPermission(
