@@ -82,7 +82,7 @@ namespace Telerik.News
             {
                 // The fallback order is the argument, then the News module's personalization
                 // "defaultProvider", then the configured default provider.
-                providerName = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", "News");
+                providerName = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", NewsModule.ModuleName);
             }
 
             if (String.IsNullOrEmpty(providerName))

@@ -20,12 +20,12 @@ namespace Telerik.News.Rss
 
         public override string ContentItemKey
         {
-            get { return "NewsItem"; }
+            get { return NewsManager.NewsItemKey; }
         }
 
         public override string ContentProviderKey
         {
-            get { return "NewsProv"; }
+            get { return NewsManager.NewsProviderKey; }
         }
 
         protected override string GetDefaultContentProvider()

@@ -22,12 +22,12 @@ namespace Telerik.News.WebControls
         {
             // These keys name the item and provider parameters the archive uses in its links;
             // changing them breaks existing links.
-            get { return "NewsItem"; }
+            get { return NewsManager.NewsItemKey; }
         }
 
         public override string ContentProviderKey
         {
-            get { return "NewsProv"; }
+            get { return NewsManager.NewsProviderKey; }
         }
 
         protected override string GetDefaultContentProvider()

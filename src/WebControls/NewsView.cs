@@ -100,7 +100,7 @@ namespace Telerik.News.WebControls
                 // Without an explicitly set key, news items are looked up under "NewsItem".
                 object o = ViewState["ContentItemKey"];
                 if (o == null)
-                    return "NewsItem";
+                    return NewsManager.NewsItemKey;
                 return (string)o;
             }
             set { this.ViewState["ContentItemKey"] = value; }
@@ -117,7 +117,7 @@ namespace Telerik.News.WebControls
             {
                 object o = ViewState["CategoryKey"];
                 if (o == null)
-                    return "NewsCatID";
+                    return NewsManager.NewsCategoryKey;
                 return (string)o;
             }
             set { this.ViewState["CategoryKey"] = value; }
@@ -136,7 +136,7 @@ namespace Telerik.News.WebControls
                 // writes it directly must use the same name.
                 object o = ViewState["TagKey"];
                 if (o == null)
-                    return "NewsTagID";
+                    return NewsManager.NewsTagKey;
                 return (string)o;
             }
             set { this.ViewState["TagKey"] = value; }
@@ -172,7 +172,7 @@ namespace Telerik.News.WebControls
             {
                 object o = ViewState["ContentProviderKey"];
                 if (o == null)
-                    return "NewsProv";
+                    return NewsManager.NewsProviderKey;
                 return (string)o;
             }
             set { this.ViewState["ContentProviderKey"] = value; }

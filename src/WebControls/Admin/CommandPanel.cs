@@ -110,7 +110,7 @@ namespace Telerik.News.WebControls.Admin
 				this.providerName = Page.Request.QueryString["provider"];
 
 			if (String.IsNullOrEmpty(this.providerName))
-				this.providerName = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", "News");
+				this.providerName = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", NewsModule.ModuleName);
 
 			if (String.IsNullOrEmpty(this.providerName))
 			{

@@ -107,7 +107,7 @@ namespace Telerik.News.WebControls.Admin
         /// </summary>
         protected override string GetDefaultProviderName()
         {
-            string defaultProvider = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", "News");
+            string defaultProvider = PersonalizationManager.DefaultInstance.GetModuleValue<string>("defaultProvider", NewsModule.ModuleName);
             string actualDefaultProvider = (string.IsNullOrEmpty(defaultProvider) ?
                 Telerik.News.Configuration.ConfigHelper.Handler.DefaultContentProvider : defaultProvider);
 
