@@ -217,8 +217,8 @@ namespace Telerik.News
 						// the panel reflects the change without rebuilding the item.
 						item.Saved += delegate(object sender, PersonalizedDashboardItemSettingSaveEventArgs e)
 						{
-							PersonalizedDashboardItem pbi = sender as PersonalizedDashboardItem;
-							pbi.DataSource = GetRecentNewsList(e.RowPerPage);
+							PersonalizedDashboardItem dashboardItem = sender as PersonalizedDashboardItem;
+							dashboardItem.DataSource = GetRecentNewsList(e.RowPerPage);
 						};
 						result.Add(item);
 					}
@@ -402,9 +402,9 @@ namespace Telerik.News
 			// configured provider is read, and every item is tagged with its provider name.
 			if (HasMultipleProvider)
 			{
-				foreach (KeyValuePair<string, GenericContentElement> de in NewsManager.ContentSettings)
+				foreach (KeyValuePair<string, GenericContentElement> setting in NewsManager.ContentSettings)
 				{
-					FillRecentNewsList(de.Value.ProviderName, recentNewsList);
+					FillRecentNewsList(setting.Value.ProviderName, recentNewsList);
 				}
 			}
 			else

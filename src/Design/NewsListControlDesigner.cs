@@ -178,9 +178,9 @@ namespace Telerik.News.Design
                 this.Controls.Add(this.editorDialog);
 
                 this.properties = TypeDescriptor.GetProperties(this.component);
-                PropertyDescriptor providerDescriptor = properties.Find("ProviderName", false);
+                PropertyDescriptor propertyDescriptor = properties.Find("ProviderName", false);
                 // An empty ProviderName falls back to the configured default provider.
-                this.providerName = providerDescriptor.Converter.ConvertToInvariantString(providerDescriptor.GetValue(this.component));
+                this.providerName = propertyDescriptor.Converter.ConvertToInvariantString(propertyDescriptor.GetValue(this.component));
 
                 if (string.IsNullOrEmpty(providerName))
                 {
@@ -195,11 +195,11 @@ namespace Telerik.News.Design
                 }
 
 
-                providerDescriptor = properties.Find("SelectedCategories", false);
+                propertyDescriptor = properties.Find("SelectedCategories", false);
 
-                if (providerDescriptor.GetValue(this.component) != null)
+                if (propertyDescriptor.GetValue(this.component) != null)
                 {
-                    this.selectedCategories = new List<string>((string[])providerDescriptor.GetValue(this.component));
+                    this.selectedCategories = new List<string>((string[])propertyDescriptor.GetValue(this.component));
                     // Empty names are dropped so they cannot select the "categories" mode or match
                     // a category row.
                     this.selectedCategories.RemoveAll(IsEmptyString);
@@ -239,21 +239,21 @@ namespace Telerik.News.Design
                     editButton.Attributes.Add("onclick", "if(confirm('" + Messages.SavePropertyChanges + "')){return true;}else{parent.controlManager.Refresh(); parent.location='Modules.aspx?module=News'; return false;}");
                 }
 
-                providerDescriptor = properties.Find("NewsCount", false);
+                propertyDescriptor = properties.Find("NewsCount", false);
                 NewsCount.TextChanged += this.Text_TextChanged;
                 // The value is converted with the invariant culture, so numbers show without local
                 // formatting.
-                NewsCount.Text = providerDescriptor.Converter.ConvertToInvariantString(providerDescriptor.GetValue(this.component));
+                NewsCount.Text = propertyDescriptor.Converter.ConvertToInvariantString(propertyDescriptor.GetValue(this.component));
 
-                providerDescriptor = properties.Find("SingleNewsPage", false);
+                propertyDescriptor = properties.Find("SingleNewsPage", false);
                 SingleNewsPage.TextChanged += this.Text_TextChanged;
-                SingleNewsPage.Text = providerDescriptor.Converter.ConvertToInvariantString(providerDescriptor.GetValue(this.component));
+                SingleNewsPage.Text = propertyDescriptor.Converter.ConvertToInvariantString(propertyDescriptor.GetValue(this.component));
 
 
-                // providerDescriptor now refers to SingleNewsPage, so the picker edits that
+                // propertyDescriptor now refers to SingleNewsPage, so the picker edits that
                 // property.
-                Picker.CommandName = base.GetEditorType(providerDescriptor);
-                Picker.CommandArgument = providerDescriptor.Name;
+                Picker.CommandName = base.GetEditorType(propertyDescriptor);
+                Picker.CommandArgument = propertyDescriptor.Name;
                 Picker.Command += Picker_Command;
             }
 
@@ -444,13 +444,13 @@ namespace Telerik.News.Design
                 {
                     throw new Exception(string.Format(Messages.CannotFindControl, "categorySelectedCheckbox", "categoriesList ItemTemplate"));
                 }
-                ICategory dataitem = (ICategory)e.Row.DataItem;
+                ICategory category = (ICategory)e.Row.DataItem;
 
                 checker.CheckedChanged += this.categorySelectedCheckbox_CheckedChanged;
                 // The name is stored on the checkbox so UpdateSelectedCategories can read it back
                 // on postback.
-                checker.Attributes.Add("CategoryName", dataitem.CategoryName);
-                checker.Checked = this.selectedCategories.Contains(dataitem.CategoryName);
+                checker.Attributes.Add("CategoryName", category.CategoryName);
+                checker.Checked = this.selectedCategories.Contains(category.CategoryName);
 
                 // The template must place the view button as the first control of cell 2. The cast
                 // throws if that control is not a WebControl.
@@ -462,11 +462,11 @@ namespace Telerik.News.Design
                     }
                     else
                     {
-                        WebControl bt = (WebControl)(e.Row.Cells[2]).Controls[0];
+                        WebControl viewButton = (WebControl)(e.Row.Cells[2]).Controls[0];
 
-                        if (bt != null)
+                        if (viewButton != null)
                         {
-                            bt.Attributes.Add("onclick", "if(confirm('" + Messages.SavePropertyChanges + "')){return true;}else{parent.controlManager.Refresh(); parent.location='Modules.aspx?module=News&CategoryID=" + dataitem.ID + "'; return false;}");
+                            viewButton.Attributes.Add("onclick", "if(confirm('" + Messages.SavePropertyChanges + "')){return true;}else{parent.controlManager.Refresh(); parent.location='Modules.aspx?module=News&CategoryID=" + category.ID + "'; return false;}");
                         }
                     }
                 }

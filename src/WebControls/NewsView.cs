@@ -259,10 +259,10 @@ namespace Telerik.News.WebControls
                 // is treated as an image URL.
                 if (ctrl != null && ctrl is Image && metaInfo.ValueType == MetaValueTypes.ShortText)
                 {
-                    string value1 = (string)contentItem.GetMetaData(metaInfo.Key);
-                    if (!String.IsNullOrEmpty(value1))
+                    string imageUrl = (string)contentItem.GetMetaData(metaInfo.Key);
+                    if (!String.IsNullOrEmpty(imageUrl))
                     {
-                        ((Image)ctrl).ImageUrl = GetItemUrl(value1, false);
+                        ((Image)ctrl).ImageUrl = GetItemUrl(imageUrl, false);
                     }
                     else
                     {
@@ -303,9 +303,9 @@ namespace Telerik.News.WebControls
                 // The "[provider]guid" form names a content provider between the brackets and an
                 // item id after them. A value with no "]" makes Substring throw, and a malformed
                 // id makes the Guid constructor throw.
-                int openIndex = val.IndexOf("]");
-                string providerName = val.Substring(1, openIndex - 1);
-                string itemID = val.Substring(openIndex + 1);
+                int closeIndex = val.IndexOf("]");
+                string providerName = val.Substring(1, closeIndex - 1);
+                string itemID = val.Substring(closeIndex + 1);
                 Guid itemGuid = new Guid(itemID);
 
                 // When the bracket text is not a registered provider, the id is treated as a page
@@ -361,13 +361,13 @@ namespace Telerik.News.WebControls
         /// </summary>
         public void SetPublicationExpirationFilter()
         {
-            ContentFilterBuilder cfb = new ContentFilterBuilder(this);
-            string PublicationDateField = NewsManager.ContentSettings[ProviderNameImpl].PublicationDateField;
-            string ExpirationDateField = NewsManager.ContentSettings[ProviderNameImpl].ExpirationDateField;
+            ContentFilterBuilder filterBuilder = new ContentFilterBuilder(this);
+            string publicationDateField = NewsManager.ContentSettings[ProviderNameImpl].PublicationDateField;
+            string expirationDateField = NewsManager.ContentSettings[ProviderNameImpl].ExpirationDateField;
             // "#now" is a placeholder resolved when the query runs, so the item must already be
             // published and not yet expired at request time.
-            cfb.AddFilter(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, "#now", SearchCondition.LessOrEqualsThan));
-            cfb.AddFilter(new MetaSearchInfo(MetaValueTypes.DateTime, ExpirationDateField, "#now", SearchCondition.MoreOrEqualsThan));
+            filterBuilder.AddFilter(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, "#now", SearchCondition.LessOrEqualsThan));
+            filterBuilder.AddFilter(new MetaSearchInfo(MetaValueTypes.DateTime, expirationDateField, "#now", SearchCondition.MoreOrEqualsThan));
         }
 
         /// <summary>
@@ -385,32 +385,32 @@ namespace Telerik.News.WebControls
                 filter.Add(info);
             }
 
-            string PublicationDateField = NewsManager.ContentSettings[ProviderNameImpl].PublicationDateField;
-            string ExpirationDateField = NewsManager.ContentSettings[ProviderNameImpl].ExpirationDateField;
+            string publicationDateField = NewsManager.ContentSettings[ProviderNameImpl].PublicationDateField;
+            string expirationDateField = NewsManager.ContentSettings[ProviderNameImpl].ExpirationDateField;
             // The single-day view takes publication strictly after CurrentDate and before the next
             // day; for 2024-03-05 00:00 that is the range (03-05, 03-06).
             if (CurrentDate != null)
             {
-                DateTime expirationDate = CurrentDate.Value.AddDays(1);
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, this.CurrentDate.Value, SearchCondition.MoreThan));
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, expirationDate, SearchCondition.LessThan));
+                DateTime endDate = CurrentDate.Value.AddDays(1);
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, this.CurrentDate.Value, SearchCondition.MoreThan));
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, endDate, SearchCondition.LessThan));
             }
             else if (DateFrom != null)
             {
                 // The month view ends one month after DateFrom but never later than now, so
                 // future-dated items stay hidden; DateFrom 2024-03-01 gives the range (03-01,
                 // 04-01) or (03-01, now).
-                DateTime expirationDate = DateFrom.Value.AddMonths(1);
-                if (expirationDate > DateTime.Now) expirationDate = DateTime.Now;
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, this.DateFrom.Value, SearchCondition.MoreThan));
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, expirationDate, SearchCondition.LessThan));
+                DateTime endDate = DateFrom.Value.AddMonths(1);
+                if (endDate > DateTime.Now) endDate = DateTime.Now;
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, this.DateFrom.Value, SearchCondition.MoreThan));
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, endDate, SearchCondition.LessThan));
             }
             else
             {
                 // Without a date, this is the same published and not-expired window that
                 // SetPublicationExpirationFilter builds.
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, PublicationDateField, DateTime.Now, SearchCondition.LessOrEqualsThan));
-                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, ExpirationDateField, DateTime.Now, SearchCondition.MoreThan));
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, publicationDateField, DateTime.Now, SearchCondition.LessOrEqualsThan));
+                filter.Add(new MetaSearchInfo(MetaValueTypes.DateTime, expirationDateField, DateTime.Now, SearchCondition.MoreThan));
             }
             return filter.ToArray();
         }

@@ -115,8 +115,8 @@ namespace Telerik.News.WebControls.Admin
 			if (String.IsNullOrEmpty(this.providerName))
 			{
 				ISecured defaultProviderRoot = NewsManager.SecurityRoots[Configuration.ConfigHelper.Handler.DefaultContentProvider];
-				GlobalPermission defaultProvider = new GlobalPermission((GlobalPermissions)defaultProviderRoot, CrudRights.View);
-				if (defaultProvider.CheckDemand())
+				GlobalPermission defaultProviderPermission = new GlobalPermission((GlobalPermissions)defaultProviderRoot, CrudRights.View);
+				if (defaultProviderPermission.CheckDemand())
 					this.providerName = Configuration.ConfigHelper.Handler.DefaultContentProvider;
 			}
 
@@ -132,8 +132,8 @@ namespace Telerik.News.WebControls.Admin
 				retrieveProviders = new string[providersCount];
 				foreach (Configuration.GenericContentElement provider in Configuration.ConfigHelper.Handler.GenericContentProviders)
 				{
-					GlobalPermission providerRoot = new GlobalPermission((GlobalPermissions)NewsManager.SecurityRoots[provider.ProviderName], CrudRights.View);
-					if (providerRoot.CheckDemand())
+					GlobalPermission providerPermission = new GlobalPermission((GlobalPermissions)NewsManager.SecurityRoots[provider.ProviderName], CrudRights.View);
+					if (providerPermission.CheckDemand())
 					{
 						if (String.IsNullOrEmpty(this.providerName))
 							this.providerName = provider.ProviderName;
@@ -423,11 +423,11 @@ namespace Telerik.News.WebControls.Admin
                 legend.InnerText = Resources.Messages.Manage;
                 panel.Controls.Add(legend);
 
-                HtmlGenericControl list1 = new HtmlGenericControl("ul");
-                panel.Controls.Add(list1);
+                HtmlGenericControl menu = new HtmlGenericControl("ul");
+                panel.Controls.Add(menu);
 
                 HtmlGenericControl li = new HtmlGenericControl("li");
-                list1.Controls.Add(li);
+                menu.Controls.Add(li);
 
                 LinkButton b = new LinkButton();
                 b.Text = Resources.Messages.Content;
@@ -435,7 +435,7 @@ namespace Telerik.News.WebControls.Admin
                 li.Controls.Add(b);
 
                 li = new HtmlGenericControl("li");
-                list1.Controls.Add(li);
+                menu.Controls.Add(li);
                 b = new LinkButton();
                 b.Text = Resources.Messages.Permissions;
                 b.ID = "permissionViewButton";

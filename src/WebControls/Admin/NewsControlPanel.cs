@@ -111,11 +111,11 @@ namespace Telerik.News.WebControls.Admin
             string actualDefaultProvider = (string.IsNullOrEmpty(defaultProvider) ?
                 Telerik.News.Configuration.ConfigHelper.Handler.DefaultContentProvider : defaultProvider);
 
-            GlobalPermission per = new GlobalPermission(
+            GlobalPermission permission = new GlobalPermission(
                 NewsManager.SecurityRoots[actualDefaultProvider],
                 Telerik.Security.Permissions.CrudRights.View);
 
-            if (per.CheckDemand())
+            if (permission.CheckDemand())
             {
                 return actualDefaultProvider;
             }
@@ -124,11 +124,11 @@ namespace Telerik.News.WebControls.Admin
                 // The loop returns on the first viewable provider.
                 foreach (GenericContentElement item in ConfigHelper.Handler.GenericContentProviders)
                 {
-                    per = new GlobalPermission(
+                    permission = new GlobalPermission(
                         NewsManager.SecurityRoots[item.ProviderName],
                         Telerik.Security.Permissions.CrudRights.View);
 
-                    if (per.CheckDemand())
+                    if (permission.CheckDemand())
                     {
                         return item.ProviderName;
                     }
@@ -145,11 +145,11 @@ namespace Telerik.News.WebControls.Admin
             List<string> provNames = new List<string>();
             foreach (GenericContentElement item in ConfigHelper.Handler.GenericContentProviders)
             {
-                GlobalPermission per = new GlobalPermission(
+                GlobalPermission permission = new GlobalPermission(
                     NewsManager.SecurityRoots[item.ProviderName],
                     Telerik.Security.Permissions.CrudRights.View);
                 
-                if (per.CheckDemand())
+                if (permission.CheckDemand())
                 {
                     provNames.Add(item.ProviderName);
                 }

@@ -361,8 +361,8 @@ namespace Telerik.News.WebControls.Rss
                 }
                 this.SingleNewsUrlText.Text = this.settings["ItemUrl"];
                 this.ItemsCount.Text = this.settings["ItemCount"];
-                string catsStr = this.settings["FilterExpr"];
-                if (string.IsNullOrEmpty(catsStr))
+                string savedCategories = this.settings["FilterExpr"];
+                if (string.IsNullOrEmpty(savedCategories))
                 {
                     this.AllNews.Checked = true;
                     this.ChooseCategories.Checked = false;
@@ -374,12 +374,12 @@ namespace Telerik.News.WebControls.Rss
                     this.AllNews.Checked = false;
                     // Saved categories are names separated by ";", matched exactly against the
                     // list values; names that no longer exist are ignored.
-                    string[] blogsArr = catsStr.Split(';');
-                    foreach (string str in blogsArr)
+                    string[] categoryNames = savedCategories.Split(';');
+                    foreach (string categoryName in categoryNames)
                     {
                         foreach (ListItem item in this.CategoriesList.Items)
                         {
-                            if (item.Value == str)
+                            if (item.Value == categoryName)
                             {
                                 item.Selected = true;
                             }

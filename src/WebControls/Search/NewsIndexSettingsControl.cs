@@ -181,37 +181,37 @@ namespace Telerik.News.WebControls.Search
             this.editorDialog.PropertyChanged += new PropertyValueChangedEventHandler(editorDialog_PropertyChanged);
             this.Controls.Add(editorDialog);
 
-            string[] webSiteProviders = null;
-            int webSiteProviderCount = ConfigHelper.Handler.GenericContentProviders.Count;
+            string[] providerNames = null;
+            int providerCount = ConfigHelper.Handler.GenericContentProviders.Count;
             // Providers are listed only when more than one is configured; with zero or one, the
             // list stays as the template defines it.
-            if (webSiteProviderCount > 1)
+            if (providerCount > 1)
             {
                 int index = 0;
-                webSiteProviders = new string[webSiteProviderCount];
-                foreach (GenericContentElement webSite in ConfigHelper.Handler.GenericContentProviders)
+                providerNames = new string[providerCount];
+                foreach (GenericContentElement provider in ConfigHelper.Handler.GenericContentProviders)
                 {
                     // Only providers the current user may view are stored. Denied providers leave
                     // null slots at the end of the array, which the loop below skips.
-                    GlobalPermission gp = new GlobalPermission(NewsManager.SecurityRoots[webSite.ProviderName], CrudRights.View);
-                    if (gp.CheckDemand())
+                    GlobalPermission permission = new GlobalPermission(NewsManager.SecurityRoots[provider.ProviderName], CrudRights.View);
+                    if (permission.CheckDemand())
                     {
-                        webSiteProviders[index++] = webSite.ProviderName;
+                        providerNames[index++] = provider.ProviderName;
                     }
                 }
             }
 
             ListControl list = this.ProviderNameList;
 
-            if (webSiteProviders != null)
+            if (providerNames != null)
             {
-                foreach (string siteProvider in webSiteProviders)
+                foreach (string providerName in providerNames)
                 {
-                    if (!String.IsNullOrEmpty(siteProvider))
+                    if (!String.IsNullOrEmpty(providerName))
                     {
                         // The display text replaces underscores with spaces; the value keeps the
                         // real provider name.
-                        ListItem item = new ListItem(siteProvider.Replace('_', ' '), siteProvider);
+                        ListItem item = new ListItem(providerName.Replace('_', ' '), providerName);
                         list.Items.Add(item);
                     }
                 }
@@ -251,8 +251,8 @@ namespace Telerik.News.WebControls.Search
             string propName = (string)e.CommandArgument;
             PropertyDescriptor property = properties.Find(propName, false);
 
-            object typeValue = property.Converter.ConvertToInvariantString(property.GetValue(this));
-            this.editorDialog.Show(propName, e.CommandName, typeValue, this);
+            object currentValue = property.Converter.ConvertToInvariantString(property.GetValue(this));
+            this.editorDialog.Show(propName, e.CommandName, currentValue, this);
         }
 
         private void editorDialog_PropertyChanged(object source, PropertyValueChangedEventArgs e)
