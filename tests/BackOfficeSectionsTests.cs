@@ -11,7 +11,7 @@ using static Telerik.News.Tests.BackOfficeTests;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 3: categories, tags, comments, permissions and the provider choice of the back office.
+    /// Categories, tags, comments, permissions and the provider choice of the back office.
     /// </summary>
     public class BackOfficeSectionsTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 2: news items in the back office, through the example site's Modules.aspx.
+    /// News items in the back office, through the example site's Modules.aspx.
     /// </summary>
     public class BackOfficeTests
     {

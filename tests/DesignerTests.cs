@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Telerik.News.Tests
 {
-    /// <summary>Job 7: the designers in the example's page editor, Editor.aspx.</summary>
+    /// <summary>The designers in the example's page editor, Editor.aspx.</summary>
     public class DesignerTests
     {
         [Fact]

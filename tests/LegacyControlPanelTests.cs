@@ -5,7 +5,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 4: the module's obsolete ControlPanel with its CommandPanel, on the example site's LegacyModules.aspx.
+    /// The module's obsolete ControlPanel with its CommandPanel, on the example site's LegacyModules.aspx.
     /// </summary>
     public class LegacyControlPanelTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 1: the host finds the module by name and reads what it offers.
+    /// The host finds the module by name and reads what it offers.
     /// </summary>
     public class NewsModuleTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Jobs 5 and 6: the public news list and archive on the example's Default.aspx, and the filter rules the list rests on.
+    /// The public news list and archive on the example's Default.aspx, and the filter rules the list rests on.
     /// </summary>
     public class NewsViewTests
     {

@@ -10,7 +10,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 8: the settings panel, the dashboard item and the recent items. Not run in parallel: a
+    /// The settings panel, the dashboard item and the recent items. Not run in parallel: a
     /// test removes a configured provider for a while.
     /// </summary>
     [CollectionDefinition("Personalization", DisableParallelization = true)]

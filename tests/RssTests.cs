@@ -14,7 +14,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 9: feeds saved through the module's settings control, shown by its view control and served by
+    /// Feeds saved through the module's settings control, shown by its view control and served by
     /// its channel provider, and the older RssProvider's feeds.
     /// </summary>
     public class RssTests

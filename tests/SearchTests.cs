@@ -5,7 +5,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 11: search indexing through the example site's Search.aspx, which plays the host's search admin.
+    /// Search indexing through the example site's Search.aspx, which plays the host's search admin.
     /// </summary>
     public class SearchTests
     {

@@ -7,7 +7,7 @@ using Xunit;
 namespace Telerik.News.Tests
 {
     /// <summary>
-    /// Job 10: item URLs built by UrlRewriterService.FormatURL, as the older feed's links are, resolve to
+    /// Item URLs built by UrlRewriterService.FormatURL, as the older feed's links are, resolve to
     /// their items.
     /// </summary>
     public class UrlRewriterTests
